@@ -1,0 +1,19 @@
+using UnityEngine;
+using LitJson;
+public class BuyScoreController_Phone : MonoBehaviour {
+    public int int_index;//确定道具编号
+    public string str_prices;
+    public string str_PropsId;
+    public string str_Money;
+
+    void OnClick()
+    {
+        //确定道具编号
+        int i = int_index;
+        GlobalClass.GameClass.str_ScoreIDindex = GlobalClass.GameClass.str_listData2[i][0];
+        GlobalClass.GameClass.str_ScoreIDprices = str_prices;
+        GlobalClass.GameClass.str_RealMoney = str_Money;
+        GlobalClass.GameClass.isBuyScore = true;
+        GlobalClass.GameClass.isSendBuyScoreInfo = true;
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Text;
+using System.Security.Cryptography;
+
+namespace EncryptClass
+{
+    public class AESEncryptClass {
+
+        /// <summary>
+        /// 加密
+        /// </summary>
+        /// <param name="toEncrypt"></param>
+        /// <param name="key"></param>
+        /// <returns></returns>
+        public static string Encrypt(string toEncrypt, string key)
+        {
+            byte[] keyArray = UTF8Encoding.UTF8.GetBytes(key);
+            byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
+
+            RijndaelManaged rDel = new RijndaelManaged();
+            rDel.Key = keyArray;
+            rDel.Mode = CipherMode.ECB;
+            rDel.Padding = PaddingMode.PKCS7;
+
+            ICryptoTransform cTransform = rDel.CreateEncryptor();
+            byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+
+            return Convert.ToBase64String(resultArray, 0, resultArray.Length);
+        }
+
+        /// <summary>
+        /// 解密
+        /// </summary>
+        /// <param name="toDecrypt"></param>
+        /// <param name="key"></param>
+        /// <returns></returns>
+        public static string Decrypt(string toDecrypt, string key)
+        {
+            if (toDecrypt.Length == 0)
+            {
+                return string.Empty;
+            }
+            byte[] keyArray = UTF8Encoding.UTF8.GetBytes(key);
+            byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
+
+
+            RijndaelManaged rDel = new RijndaelManaged();
+            rDel.Key = keyArray;
+            rDel.Mode = CipherMode.ECB;
+            rDel.Padding = PaddingMode.PKCS7;
+
+            ICryptoTransform cTransform = rDel.CreateDecryptor();
+            byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+
+            return UTF8Encoding.UTF8.GetString(resultArray);
+        }
+    }
+}
