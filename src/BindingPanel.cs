@@ -173,8 +173,8 @@ public class BindingPanel : MonoBehaviour {
                     // adds another timer.
                     StartCoroutine("CloseTipsPanel");
 
-                    // Status "0" means success. This branch covers 191 to 194, so a successful 192
-                    // is handled here and the later 192 branch is never reached.
+                    // Status "0" means success. This branch covers 191 to 194; a successful 192
+                    // also runs the 192 branch below.
                     if (dataObj.MainID.ToString() != "195" && str_Datas[0] == "0")//绑定解绑用 
                     {
                         // After a successful unbind (194) the input is cleared first, so the
@@ -205,7 +205,7 @@ public class BindingPanel : MonoBehaviour {
                         InvokeRepeating("Resend", 0f, 1f);
                         BindingUI.Btn_GetCode.GetComponent<UIButton>().isEnabled = false;
                     }
-                    else if (dataObj.MainID.ToString() == "192" && str_Datas[0] == "0")
+                    if (dataObj.MainID.ToString() == "192" && str_Datas[0] == "0")
                     {
                         ResendOver();
                         if (Application.loadedLevelName == "Hall_Phone")

@@ -2,10 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using GlobalEvent;
-using GlobalDefine;
-using UIElement_Phone;
-using UMKA;
+using static UIElement_Phone;
 
 public partial class GamePanelController_Phone : MonoBehaviour
 {	

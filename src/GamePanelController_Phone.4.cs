@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
-using UMeng;
 using System.Linq;
 
 public partial class GamePanelController_Phone : MonoBehaviour {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UMGameAnalyticsLibForAndroid;
 using LitJson;
 
 public partial class GamePanelController_Phone : MonoBehaviour {

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using GlobalClass;
+using static GlobalClass;
 using LitJson;
-using UIElement_Phone;
+using static UIElement_Phone;
 using UnityEngine;
 
 public partial class GamePanelController_Phone : MonoBehaviour

@@ -1607,8 +1607,8 @@ public class HallPanelController_Phone : MonoBehaviour {
 					if(_str_returnData[2] == "1"){
 						hallClass.str_errorCause = "12";
 					}
-					else if(_str_returnData[2] == "1"){
-						hallClass.str_errorCause = "12";
+					else if(_str_returnData[2] == "2"){
+						hallClass.str_errorCause = "15";
 					}
 					hallClass.f_publicTime = 0;
 					hallClass.isshowTip = true;

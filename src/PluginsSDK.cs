@@ -131,6 +131,7 @@ public class PluginsSDK
 		QIHOO_360QUIT	= 4001,
 		QIHOO_360STATUS	= 4002,//360防沉迷系统
 		CONNECTIONSTATUS_Android = 5001,
+		GET_iOSUUID = 5002,//游客登录取设备ID
 		REGISTER_WEBSERVICE = 6001,
 		/// <summary>
 		/// HEGAME_QUIT shares 4002 with QIHOO_360STATUS, and kInitFail shares 6001 with
@@ -259,7 +260,7 @@ public class PluginsSDK
 
     public static void SendMsgGetiOSUUID()
     { 
-     
+        ExecutePluginsEvent(PluginsEvent.GET_iOSUUID, string.Empty);
     }
 
     public static void Feedback()

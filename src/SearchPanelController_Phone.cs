@@ -74,10 +74,10 @@ public class SearchPanelController_Phone : MonoBehaviour {
 			}
 		}
 		SoundVolumeEvent.SetMusicVolume (new GameObject[]{GlobalClass.MusicInfo.Go_Radio_DragonBallTo});
-		foreach(UIPlaySound temp in SoundVolumeList)
+		foreach(UIPlaySound temp_sound in SoundVolumeList)
 		{
 			// Button sounds follow the shared sound level, which is read after SetMusicVolume.
-			temp.volume=SoundVolumeEvent.f_Sound;
+			temp_sound.volume=SoundVolumeEvent.f_Sound;
 		}
 		//------
 		//初始化为false

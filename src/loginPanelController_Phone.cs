@@ -193,7 +193,7 @@ public class loginPanelController_Phone : MonoBehaviour
         }
         else
         {
-            OnBtn_LoginClick(this.gameObject);
+            LoginGame(LoginUI.Input_Account.value, Encrypt(LoginUI.Input_Password.value), GlobalClass.ServerInfo.str_platformID);
         }
     }
 

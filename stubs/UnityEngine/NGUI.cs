@@ -1,0 +1,91 @@
+// Stand-in for NGUI (global namespace, as the scripts use it): widgets keep their values; clicks arrive as OnClick messages.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    public Color color = Color.white;
+    public int width = 100;
+    public Vector2 localSize { get { return new Vector2(width, 100f); } }
+}
+
+public class UILabel : UIWidget
+{
+    string mText = "";
+    public FontStyle fontStyle;
+    public string text { get { return mText; } set { mText = value ?? ""; } }
+}
+
+public class UISprite : UIWidget
+{
+    public string spriteName = "";
+    public float pixelSize = 1f;
+}
+
+public class UITexture : UIWidget { }
+
+public class UIButton : MonoBehaviour
+{
+    public string disabledSprite = "";
+
+    // As NGUI: a button is enabled while its collider is (or, without a collider, while the component is).
+    public bool isEnabled
+    {
+        get
+        {
+            if (!enabled) return false;
+            foreach (Component c in gameObject.components)
+                if (c is Collider col) return col.enabled;
+            return true;
+        }
+        set
+        {
+            foreach (Component c in gameObject.components)
+                if (c is Collider col) { col.enabled = value; return; }
+            enabled = value;
+        }
+    }
+}
+
+public class UIToggle : MonoBehaviour
+{
+    public bool value;
+    void OnClick() { if (enabled) value = !value; }
+}
+
+public class UIInput : MonoBehaviour
+{
+    string mValue = "";
+    public string value { get { return mValue; } set { mValue = value ?? ""; } }
+}
+
+public class UIProgressBar : MonoBehaviour
+{
+    public float value;
+}
+
+public class UISlider : UIProgressBar { }
+
+public class UIPopupList : MonoBehaviour
+{
+    public string value = "";
+}
+
+public class UIGrid : MonoBehaviour
+{
+    public bool repositionNow;
+}
+
+public class UIPlaySound : MonoBehaviour
+{
+    public float volume = 1f;
+}
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public VoidDelegate onClick;
+
+    void OnClick() { if (onClick != null) onClick(gameObject); }
+
+    public static UIEventListener Get(GameObject go) { return go.GetComponent<UIEventListener>(); }
+}
