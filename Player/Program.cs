@@ -69,6 +69,7 @@ static class Program
         {
             double now = clock.Elapsed.TotalSeconds;
             Engine.Frame((float)Math.Min(now - last, 0.333));
+            Physics.Step(Time.deltaTime);
             last = now;
             if (Engine.HasQuit) break;
             // Commands start once the first scene has had its first frame (its scripts' Start).
@@ -169,7 +170,7 @@ static class Program
         return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "\\r") + "\"";
     }
 
-    // Scene table: the scripts each scene holds.
+    // Scene table: the scripts each scene holds (BindingPanel is the binding panel's own object, which the hall hides and shows).
     static void BuildScene(string level)
     {
         GameObject root = new GameObject("UI Root");
@@ -179,11 +180,11 @@ static class Program
                 root.AddComponent<loginPanelController_Phone>();
                 break;
             case "Hall_Phone":
-                root.AddComponent<BindingPanel>();
+                new GameObject("BindingPanel").AddComponent<BindingPanel>();
                 root.AddComponent<HallPanelController_Phone>();
                 break;
             case "Game_Phone":
-                root.AddComponent<BindingPanel>();
+                new GameObject("BindingPanel").AddComponent<BindingPanel>();
                 root.AddComponent<GamePanelController_Phone>();
                 root.AddComponent<VedioPanel>();
                 break;

@@ -798,6 +798,7 @@ public class FivePanelController_Phone : MonoBehaviour
             FiveUI.Go_Sprite_Border.SetActive(false);
             FiveUI.Go_Sprite_PokerBorder.SetActive(false);        
         }
+        StopCoroutine("Timeinfo");
         StartCoroutine("Timeinfo");       
     }
     /// <summary>

@@ -21,6 +21,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
 		UIEventListener.Get(GameUI.Btn_MakeSure).onClick = OnBtn_MakeSureClick;
 		UIEventListener.Get(GameUI.Btn_Minusline).onClick = OnBtn_MinuslineClick;
 		UIEventListener.Get(GameUI.Btn_Minuscount).onClick = OnBtn_MinuscountClick;
+		EventDelegate.Add(GameUI.Slider_Count.onChange, ControllerCount);
 		UIEventListener.Get(GameUI.Btn_PropsGame).onClick = OnBtn_PropsGameClick;
 		UIEventListener.Get(GameUI.Btn_Setting).onClick = OnBtn_SettingClick;
 		UIEventListener.Get(GameUI.Btn_SoltHelp).onClick = OnBtn_SoltHelpClick;

@@ -290,14 +290,14 @@ public class HallPanelController_Phone : MonoBehaviour {
 			StartCoroutine("ShowTip");
 		}
 		
-		// Platform pay result codes are mapped to hall tip causes. Success shows its text
-		// directly, and every unknown code falls back to the failure tip "32".
+		// Platform pay result codes are mapped to hall tip causes. Success is cause "30"
+		// and every unknown code falls back to the failure tip "32".
 		if(GlobalPanel.isShowPayTip){
 			if(GlobalClass.PayInfo.str_Pay_errorCause == "9000" ||
 				GlobalClass.PayInfo.str_Pay_errorCause == "1001"){	
 				//用数据统计方法统计充值金额。
 				PluginsSDK.Pay(GlobalClass.PayInfo.double_PayMoney,GlobalClass.PayInfo.double_PayScore);
-				TipsUI.Label_Tips.text = "订单支付成功！\r\n稍后到账！";
+				hallClass.str_errorCause = "30";
 			}
 			else if(GlobalClass.PayInfo.str_Pay_errorCause == "8000" ||
 				GlobalClass.PayInfo.str_Pay_errorCause == "1004"){

@@ -1,4 +1,6 @@
 // Stand-in for NGUI (global namespace, as the scripts use it): widgets keep their values; clicks arrive as OnClick messages.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -58,12 +60,47 @@ public class UIInput : MonoBehaviour
     public string value { get { return mValue; } set { mValue = value ?? ""; } }
 }
 
+// As NGUI 3: the value stays in 0..1, and a change (from code too) runs onChange, once (a handler that sets it again does not re-enter).
 public class UIProgressBar : MonoBehaviour
 {
-    public float value;
+    public static UIProgressBar current;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    float mValue;
+
+    public float value
+    {
+        get { return mValue; }
+        set
+        {
+            float v = Math.Min(1f, Math.Max(0f, value));
+            if (mValue == v) return;
+            mValue = v;
+            if (current != null) return;
+            current = this;
+            try { EventDelegate.Execute(onChange); } finally { current = null; }
+        }
+    }
 }
 
 public class UISlider : UIProgressBar { }
+
+public class EventDelegate
+{
+    public delegate void Callback();
+    readonly Callback callback;
+
+    public EventDelegate(Callback callback) { this.callback = callback; }
+
+    public static void Add(List<EventDelegate> list, Callback callback)
+    {
+        if (!list.Exists(d => d.callback == callback)) list.Add(new EventDelegate(callback));
+    }
+
+    public static void Execute(List<EventDelegate> list)
+    {
+        foreach (EventDelegate d in list.ToArray()) d.callback();
+    }
+}
 
 public class UIPopupList : MonoBehaviour
 {
