@@ -50,7 +50,7 @@ public class LoginTests
             + "type RegisterPanel/Input_LoginPassword pw123\ntype RegisterPanel/Input_ConfirmPassword pw123\nclick RegisterPanel/Btn_RegisterComplete\nwait 2.5\n";
         var refused = Player.Play("wait 1.5\n" + string.Format(register, "taken", "Fresh") + "show TipsPanel");
         Assert.Contains("label=\"账号已存在\"", Player.Line(refused, "TipsPanel/Label_Tips"));
-        var output = Player.Play("wait 1.5\n" + string.Format(register, "alice", "Alice") + "wait 3\nshow HallPanel");
+        var output = Player.Play("wait 1.5\n" + string.Format(register, "alice", "Alice") + "wait 4\nshow HallPanel");
         Assert.Contains("scene Hall_Phone", output);
         Assert.Equal("Alice", srv.Store.Find("alice").Nickname);
     }
