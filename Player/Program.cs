@@ -189,9 +189,10 @@ static class Program
                 root.AddComponent<VedioPanel>();
                 break;
             case "Five_Phone":
-                root.AddComponent<FivePanelController_Phone>();
+                root.AddComponent<FivePanelController_Phone>().PockerAnim = new AnimationClip();   // the inspector's clip: a blank placeholder
                 break;
             case "Search_Phone":
+                new GameObject("fireball").AddComponent<fireball>();   // the dragon ball, with its script
                 root.AddComponent<SearchPanelController_Phone>();
                 break;
             case "Stone_Phone":

@@ -1,5 +1,4 @@
 // Stand-in for the game server: the Five table (202-210, 175) with its round timer, and the dragon search prize (103).
-using LitJson;
 
 namespace GameServer;
 
@@ -17,10 +16,9 @@ public partial class Server
 {
     /// <summary>Length of the betting and of the draw phase, in seconds (tests may shorten them).</summary>
     public static int FiveBetSeconds = 10, FiveDrawSeconds = 6;
-    public static readonly long[] FiveChips = { 100, 1000, 5000 };
-    /// <summary>A drawn suit pays 4 times its bet; the joker pays 20 times its bet and gives back the bets on the suits.</summary>
-    public const int FiveSuitOdds = 4, FiveJokerOdds = 20;
-    public static readonly long[] FiveRewards = { 5000, 3000, 1000 };
+    static readonly long[] FiveChips = { 100, 1000, 5000 };
+    const int FiveSuitOdds = 4, FiveJokerOdds = 20;
+    static readonly long[] FiveRewards = { 5000, 3000, 1000 };   // ranking type 2, ranks 1-3, once
 
     readonly List<Session> fiveSeated = new();
     readonly List<int> fiveHistory = new();      // packed suit*16+num, oldest first
@@ -100,8 +98,9 @@ public partial class Server
         });
     }
 
-    /// <summary>The payout of a round: what the bets give back when <paramref name="suit"/> is drawn.</summary>
-    public static long FivePayout(long[] bets, int suit) =>
+    /// <summary>What the bets give back when <paramref name="suit"/> is drawn: a suit pays 4 times its bet;
+    /// the joker (4) pays 20 times its bet and gives back the bets on the suits.</summary>
+    static long FivePayout(long[] bets, int suit) =>
         suit < 4 ? bets[suit] * FiveSuitOdds : bets[0] + bets[1] + bets[2] + bets[3] + bets[4] * FiveJokerOdds;
 
     void FiveTick()
