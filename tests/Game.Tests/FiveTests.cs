@@ -1,0 +1,148 @@
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using GameServer;
+
+namespace Game.Tests;
+
+/// <summary>The dragon search (J22), the Five table (J23) and the arena entry (J24).</summary>
+public class FiveTests
+{
+    const string LogIn = "wait 1.5\ntype LoginPanel/Input_Account tester\ntype LoginPanel/Input_Password secret\nclick LoginPanel/Btn_Login\nwait 1.5\n";
+
+    /// <summary>A logged-in connection to the in-process server, speaking its frames (12-byte header, then text).</summary>
+    sealed class Client : IDisposable
+    {
+        readonly TcpClient tcp = new(TestServer.Host, 10000);
+        readonly NetworkStream stream;
+
+        public Client(Account a)
+        {
+            stream = tcp.GetStream();
+            stream.ReadTimeout = 10000;
+            Ask(90, $"{{\"account\":\"{a.Name}\",\"password\":\"{a.PasswordMd5}\"}}");
+        }
+
+        /// <summary>Sends a request and gives the payload of the next message with that id (pushes in between are skipped).</summary>
+        public string Ask(int id, string json = null)
+        {
+            var data = json == null ? Array.Empty<byte>() : Encoding.UTF8.GetBytes(json);
+            var frame = new byte[12 + data.Length];
+            BitConverter.GetBytes(frame.Length).CopyTo(frame, 0);
+            BitConverter.GetBytes(id).CopyTo(frame, 4);
+            data.CopyTo(frame, 12);
+            stream.Write(frame);
+            return Next(id);
+        }
+
+        public string Next(int id)
+        {
+            while (true)
+            {
+                var header = new byte[12];
+                stream.ReadExactly(header);
+                var body = new byte[BitConverter.ToInt32(header, 0) - 12];
+                stream.ReadExactly(body);
+                if (BitConverter.ToInt32(header, 4) == id) return Encoding.UTF8.GetString(body);
+            }
+        }
+
+        public void Dispose() => tcp.Dispose();
+    }
+
+    static string Bet(int slot, int chip) => $"{{\"PokerID\":\"{slot}\",\"BetID\":\"{chip}\"}}";
+
+    [Fact]
+    public void DragonSearchDropsTheBallOnThePrizeItPaysAndGoesBackToTheHall()
+    {
+        using var srv = new TestServer();
+        var a = srv.Register();
+        a.SearchDragonOptions = new[] { "500", "1000", "2000", "5000", "10000" };
+        var output = Player.Play(LogIn + "click HallPanel/Btn_Start\nwait 1.5\nclick BtnBeginPanel/Btn_BeginSearch\nwait 4\nshow\n"
+            + "click ClearingPanel/Btn_BackHall\nwait 1\nshow HallPanel");
+        var search = output[..output.LastIndexOf("scene ")];
+        long prize = a.Score - 10000;
+        Assert.Contains(prize.ToString(), new[] { "500", "1000", "2000", "5000", "10000" });
+        Assert.Contains($"ClearingPanel/Label_TodayScore label=\"{prize}\"", search);
+        Assert.Contains($"ClearingPanel/Label_TotalScore label=\"{a.Score}\"", search);
+        string slot = Regex.Matches(Player.LastLog, @"colliderName:Cube(\d)\b").Last().Groups[1].Value;
+        Assert.Contains($"BtnBeginPanel/Label_winSlot{slot} label=\"{prize}\"", search);
+        Assert.Contains("BtnBeginPanel/Sprite_win", search);
+        Assert.StartsWith("scene Hall_Phone", output[output.LastIndexOf("scene ")..]);
+        Assert.Null(a.SearchDragonOptions);
+    }
+
+    [Fact]
+    public void FiveTableBetsDrawsPaysRanksRewardsAndExits()
+    {
+        using var srv = new TestServer();
+        var a = srv.Register();
+        (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (3, 4);
+        try
+        {
+            var output = Player.Play(LogIn + "click HallPanel/Btn_Five\nwait 1\nclick FivePanel/Go_CountToggle/Toggle_Count1\n"
+                + "click FivePanel/Go_BetButton/Btn_bet0\nclick FivePanel/Go_BetButton/Btn_bet1\nclick FivePanel/Go_BetButton/Btn_bet2\n"
+                + "click FivePanel/Go_BetButton/Btn_bet3\nclick FivePanel/Go_BetButton/Btn_bet4\nwait 3.5\nshow FivePanel\n"
+                + "click FivePanel/Btn_Ranking\nclick RanklingPanel/Toggle23/Toggle_Ranklist0\nwait 1\nclick RanklingPanel/Toggle23/Toggle_Ranklist1\n"
+                + "click RanklingPanel/Btn_Receive\nwait 0.5\nshow TipsPanel\nclick FivePanel/Btn_QuitFive\nwait 1.5\nshow HallPanel");
+            var draw = output[..output.IndexOf("end\n")];
+            int sprite = int.Parse(Regex.Match(draw, "Sprite_LotteryColor0 sprite=\"Five_poker_(\\d)\"").Groups[1].Value);
+            long win = sprite < 4 ? 4 * 1000 : 4 * 1000 + 20 * 1000;
+            Assert.Contains($"Label_WinCount label=\"{win:#,###}\"", draw);
+            Assert.Contains("您已获得5000点数", output);
+            Assert.Contains("###str____175%0%0", Player.LastLog);
+            Assert.Equal(10000 - 5 * 1000 + win + 5000, a.Score);
+            Assert.Contains($"label=\"{a.Score}\"", Player.Line(output, "HallPanel/Label_UserScore"));
+        }
+        finally { (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (10, 6); }
+    }
+
+    [Fact]
+    public async Task ArenaOpensFromTheHallAndTellsOfALoginElsewhere()
+    {
+        using var srv = new TestServer();
+        var a = srv.Register();
+        var kick = Task.Run(async () => { await Task.Delay(7000); new Client(a).Dispose(); });
+        var output = Player.Play(LogIn + "click HallPanel/Btn_Stone\nwait 1\nshow\nwait 4\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel");
+        await kick;
+        var blocks = output.Split("end\n");
+        Assert.StartsWith("scene Stone_Phone", blocks[0]);
+        Assert.Contains("本账号已在其他地方登录", blocks[1]);
+        Assert.StartsWith("scene Login_Phone", blocks[2]);
+    }
+
+    [Fact]
+    public void PayoutIsFourTimesTheDrawnSuitsBetOrTheSuitBetsBackAndTwentyTimesTheJokerBet()
+    {
+        using var srv = new TestServer();
+        var a = srv.Register();
+        (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (2, 1);
+        try
+        {
+            using var c = new Client(a);
+            c.Ask(202);
+            long[] bets = { 100, 1000, 5000, 100, 1000 };
+            int[] chips = { 0, 1, 2, 0, 1 };
+            for (int slot = 0; slot < 5; slot++) Assert.StartsWith("203%0%0%", c.Ask(203, Bet(slot, chips[slot])));
+            int suit = int.Parse(c.Next(204).Split('%')[2].Split(',')[0]);
+            long expected = suit < 4 ? bets[suit] * 4 : bets[0] + bets[1] + bets[2] + bets[3] + bets[4] * 20;
+            long score = 10000 - bets.Sum() + expected;
+            Assert.Equal($"206%0%{expected}%{score}", c.Next(206));
+            Assert.Equal(score, a.Score);
+        }
+        finally { (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (10, 6); }
+    }
+
+    [Fact]
+    public void BetWithoutEnoughPointsIsRefusedAndNothingIsTaken()
+    {
+        using var srv = new TestServer();
+        var a = srv.Register();
+        a.Score = 50;
+        using var c = new Client(a);
+        c.Ask(202);
+        Assert.Equal("203%0%3", c.Ask(203, Bet(0, 0)));
+        Assert.Equal(50, a.Score);
+        Assert.Equal(new long[5], a.FiveBets);
+    }
+}
