@@ -8,48 +8,6 @@ namespace Game.Tests;
 /// <summary>The dragon search (J22), the Five table (J23) and the arena entry (J24).</summary>
 public class FiveTests
 {
-    const string LogIn = "wait 1.5\ntype LoginPanel/Input_Account tester\ntype LoginPanel/Input_Password secret\nclick LoginPanel/Btn_Login\nwait 1.5\n";
-
-    /// <summary>A logged-in connection to the in-process server, speaking its frames (12-byte header, then text).</summary>
-    sealed class Client : IDisposable
-    {
-        readonly TcpClient tcp = new(TestServer.Host, 10000);
-        readonly NetworkStream stream;
-
-        public Client(Account a)
-        {
-            stream = tcp.GetStream();
-            stream.ReadTimeout = 10000;
-            Ask(90, $"{{\"account\":\"{a.Name}\",\"password\":\"{a.PasswordMd5}\"}}");
-        }
-
-        /// <summary>Sends a request and gives the payload of the next message with that id (pushes in between are skipped).</summary>
-        public string Ask(int id, string json = null)
-        {
-            var data = json == null ? Array.Empty<byte>() : Encoding.UTF8.GetBytes(json);
-            var frame = new byte[12 + data.Length];
-            BitConverter.GetBytes(frame.Length).CopyTo(frame, 0);
-            BitConverter.GetBytes(id).CopyTo(frame, 4);
-            data.CopyTo(frame, 12);
-            stream.Write(frame);
-            return Next(id);
-        }
-
-        public string Next(int id)
-        {
-            while (true)
-            {
-                var header = new byte[12];
-                stream.ReadExactly(header);
-                var body = new byte[BitConverter.ToInt32(header, 0) - 12];
-                stream.ReadExactly(body);
-                if (BitConverter.ToInt32(header, 4) == id) return Encoding.UTF8.GetString(body);
-            }
-        }
-
-        public void Dispose() => tcp.Dispose();
-    }
-
     static string Bet(int slot, int chip) => $"{{\"PokerID\":\"{slot}\",\"BetID\":\"{chip}\"}}";
 
     [Fact]
@@ -58,7 +16,7 @@ public class FiveTests
         using var srv = new TestServer();
         var a = srv.Register();
         a.SearchDragonOptions = new[] { "500", "1000", "2000", "5000", "10000" };
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Start\nwait 1.5\nclick BtnBeginPanel/Btn_BeginSearch\nwait 4\nshow\n"
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Start\nwait 1.5\nclick BtnBeginPanel/Btn_BeginSearch\nwait 4\nshow\n"
             + "click ClearingPanel/Btn_BackHall\nwait 1\nshow HallPanel");
         var search = output[..output.LastIndexOf("scene ")];
         long prize = a.Score - 10000;
@@ -80,7 +38,7 @@ public class FiveTests
         (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (3, 4);
         try
         {
-            var output = Player.Play(LogIn + "click HallPanel/Btn_Five\nwait 1\nclick FivePanel/Go_CountToggle/Toggle_Count1\n"
+            var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Five\nwait 1\nclick FivePanel/Go_CountToggle/Toggle_Count1\n"
                 + "click FivePanel/Go_BetButton/Btn_bet0\nclick FivePanel/Go_BetButton/Btn_bet1\nclick FivePanel/Go_BetButton/Btn_bet2\n"
                 + "click FivePanel/Go_BetButton/Btn_bet3\nclick FivePanel/Go_BetButton/Btn_bet4\nwait 3.5\nshow FivePanel\n"
                 + "click FivePanel/Btn_Ranking\nclick RanklingPanel/Toggle23/Toggle_Ranklist0\nwait 1\nclick RanklingPanel/Toggle23/Toggle_Ranklist1\n"
@@ -103,7 +61,7 @@ public class FiveTests
         using var srv = new TestServer();
         var a = srv.Register();
         var kick = Task.Run(async () => { await Task.Delay(7000); new Client(a).Dispose(); });
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Stone\nwait 1\nshow\nwait 4\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel");
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Stone\nwait 1\nshow\nwait 4\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel");
         await kick;
         var blocks = output.Split("end\n");
         Assert.StartsWith("scene Stone_Phone", blocks[0]);

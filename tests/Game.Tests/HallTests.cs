@@ -1,6 +1,4 @@
 using System.Net.Http;
-using System.Net.Sockets;
-using System.Text;
 using GameServer;
 
 namespace Game.Tests;
@@ -8,14 +6,12 @@ namespace Game.Tests;
 /// <summary>The hall: its information, sign-in, activities and bulletins, shop, paying, settings, binding and the ways into Five and the arena (J4-J10, J23/J24 entry).</summary>
 public class HallTests
 {
-    const string LogIn = "wait 1.5\ntype LoginPanel/Input_Account tester\ntype LoginPanel/Input_Password secret\nclick LoginPanel/Btn_Login\nwait 2.5\n";
-
     [Fact]
     public void HallShowsTheAccountScoreLevelVipAndSignInPrizes()
     {
         using var srv = new TestServer();
         var a = srv.Register();
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Signin\nshow");
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Signin\nshow");
         Assert.Equal("HallPanel/Label_UserAccount label=\"Nick\"", Player.Line(output, "HallPanel/Label_UserAccount"));
         Assert.Equal($"HallPanel/Label_UserID label=\"{a.UserId}\"", Player.Line(output, "HallPanel/Label_UserID"));
         Assert.Equal("HallPanel/Label_UserScore label=\"10000\"", Player.Line(output, "HallPanel/Label_UserScore"));
@@ -30,7 +26,7 @@ public class HallTests
     {
         using var srv = new TestServer();
         srv.Register();
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Signin\nclick SignInPanel/Btn_Receive\nwait 1\nshow");
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Signin\nclick SignInPanel/Btn_Receive\nwait 1\nshow");
         Assert.Equal("TipsPanel/Label_Tips label=\"签到成功!\\r\\n您已获得奖励!\"", Player.Line(output, "TipsPanel/Label_Tips"));
         Assert.Equal("HallPanel/Label_UserScore label=\"10500\"", Player.Line(output, "HallPanel/Label_UserScore"));
         Assert.Equal("SignInPanel/Btn_Receive disabled", Player.Line(output, "SignInPanel/Btn_Receive"));
@@ -44,7 +40,7 @@ public class HallTests
         srv.Register();
         const string row = "Activity_Bulletin_Panel/ActivityPanel/Grid/Go_Activity_Info(Clone)/Btn_ReceiveActivity";
         const string bulletin = "HallPanel/Bulletin Log/BulletinPanel/Table/Go_Bulletin_Info(Clone)";
-        var output = Player.Play(LogIn + $"click HallPanel/Btn_Activity_Bulletin\nclick {row}\nwait 2.5\nclick {bulletin}/Button\nwait 0.5\nshow");
+        var output = Player.Play(Player.LogIn + $"click HallPanel/Btn_Activity_Bulletin\nclick {row}\nwait 2.5\nclick {bulletin}/Button\nwait 0.5\nshow");
         Assert.Equal(row + " disabled", Player.Line(output, row));
         Assert.Equal("HallPanel/Label_UserScore label=\"11000\"", Player.Line(output, "HallPanel/Label_UserScore"));
         Assert.Equal(bulletin + "/Tween/Label_Description label=\"欢迎来到游戏！\\n\\r每日签到可领取奖励。\"",
@@ -56,7 +52,7 @@ public class HallTests
     {
         using var srv = new TestServer();
         srv.Register();
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Mall\nclick PropsPanel(Clone)/Toggle_GameProps\n"
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Mall\nclick PropsPanel(Clone)/Toggle_GameProps\n"
             + "click PropsPanel(Clone)/Props2/Grid/BuyPropsInfo(Clone)/Btn_BuyProps_Score\nwait 0.5\nclick PropsPanel(Clone)/Toggle_MyProps\nshow");
         Assert.Equal("TipsPanel/Label_Tips label=\"购买成功！\"", Player.Line(output, "TipsPanel/Label_Tips"));
         Assert.Equal("PropsPanel(Clone)/Label_Props_TotalScore label=\"9850\"", Player.Line(output, "PropsPanel(Clone)/Label_Props_TotalScore"));
@@ -68,7 +64,7 @@ public class HallTests
     {
         using var srv = new TestServer();
         srv.Register();
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Mall\nclick PropsPanel(Clone)/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score\nwait 1\nshow");
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Mall\nclick PropsPanel(Clone)/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score\nwait 1\nshow");
         Assert.Contains("支付消息OpenPay", Player.LastLog);
         Assert.Equal("TipsPanel/Label_Tips label=\"订单支付失败！\"", Player.Line(output, "TipsPanel/Label_Tips"));
         Assert.Equal("HallPanel/Label_UserScore label=\"10000\"", Player.Line(output, "HallPanel/Label_UserScore"));
@@ -80,10 +76,10 @@ public class HallTests
         using var srv = new TestServer();
         srv.Register();
         var data = Player.NewDataDir();
-        Player.Play(LogIn + "click HallPanel/Btn_SettingHall\nclick SettingPanel/Toggle/Toggle_Music\nclick SettingPanel/Btn_CloseSetting", dataDir: data);
-        var settings = Player.Play(LogIn + "click HallPanel/Btn_SettingHall\nshow SettingPanel", dataDir: data);
+        Player.Play(Player.LogIn + "click HallPanel/Btn_SettingHall\nclick SettingPanel/Toggle/Toggle_Music\nclick SettingPanel/Btn_CloseSetting", dataDir: data);
+        var settings = Player.Play(Player.LogIn + "click HallPanel/Btn_SettingHall\nshow SettingPanel", dataDir: data);
         Assert.Equal("SettingPanel/Toggle/Toggle_Music toggle=True", Player.Line(settings, "SettingPanel/Toggle/Toggle_Music"));
-        var output = Player.Play(LogIn + "click HallPanel/Btn_SettingHall\nclick SettingPanel/Btn_LogOut\nwait 1\nshow", dataDir: data);
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_SettingHall\nclick SettingPanel/Btn_LogOut\nwait 1\nshow", dataDir: data);
         Assert.StartsWith("scene Login_Phone", output.Split("end\n")[^2]);
     }
 
@@ -92,7 +88,7 @@ public class HallTests
     {
         using var srv = new TestServer();
         srv.Register();
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Binding\ntype BindingPanel/Input_PhoneNum 13800000000\nclick BindingPanel/Btn_GetCode\nwait 0.5\n"
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Binding\ntype BindingPanel/Input_PhoneNum 13800000000\nclick BindingPanel/Btn_GetCode\nwait 0.5\n"
             + "type BindingPanel/Input_SecurityCode 123456\nclick BindingPanel/Btn_Sure\nwait 0.5\nshow\n"
             + "click BindingPanel/Btn_GetCode\nwait 0.5\ntype BindingPanel/Input_SecurityCode 123456\nclick BindingPanel/Btn_Sure\nwait 0.5\nshow BindingPanel");
         var bound = output.Split("end\n")[0];
@@ -103,60 +99,13 @@ public class HallTests
     }
 
     [Fact]
-    public void HallOpensTheFiveTableAndTheArena()
-    {
-        using var srv = new TestServer();
-        srv.Register();
-        Assert.StartsWith("scene Five_Phone", Player.Play(LogIn + "click HallPanel/Btn_Five\nwait 1\nshow UI Root"));
-        Assert.StartsWith("scene Stone_Phone", Player.Play(LogIn + "click HallPanel/Btn_Stone\nwait 1\nshow UI Root"));
-    }
-
-    [Fact]
     public void ArenaRefusedForTheLevelShowsTheLevelTip()
     {
         using var srv = new TestServer();
         srv.Register();
         srv.Server.On(301, (s, r) => s.Send(301, 2));
-        var output = Player.Play(LogIn + "click HallPanel/Btn_Stone\nwait 0.5\nshow TipsPanel");
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Stone\nwait 0.5\nshow TipsPanel");
         Assert.Contains("才能进入石头剪刀布", Player.Line(output, "TipsPanel/Label_Tips"));
-    }
-
-    /// <summary>A logged-in connection to the in-process server, speaking its frames (12-byte header, then text).</summary>
-    sealed class Client : IDisposable
-    {
-        readonly TcpClient tcp = new(TestServer.Host, 10000);
-        readonly NetworkStream stream;
-
-        public Client(Account a)
-        {
-            stream = tcp.GetStream();
-            stream.ReadTimeout = 5000;
-            Read();                                              // 10009
-            Ask(90, $"{{\"account\":\"{a.Name}\",\"password\":\"{a.PasswordMd5}\"}}");
-        }
-
-        /// <summary>Sends a request and gives the reply: its main id and payload.</summary>
-        public (int Id, string Text) Ask(int id, string json = null)
-        {
-            var data = json == null ? Array.Empty<byte>() : Encoding.UTF8.GetBytes(json);
-            var frame = new byte[12 + data.Length];
-            BitConverter.GetBytes(frame.Length).CopyTo(frame, 0);
-            BitConverter.GetBytes(id).CopyTo(frame, 4);
-            data.CopyTo(frame, 12);
-            stream.Write(frame);
-            return Read();
-        }
-
-        (int, string) Read()
-        {
-            var header = new byte[12];
-            stream.ReadExactly(header);
-            var body = new byte[BitConverter.ToInt32(header, 0) - 12];
-            stream.ReadExactly(body);
-            return (BitConverter.ToInt32(header, 4), Encoding.UTF8.GetString(body));
-        }
-
-        public void Dispose() => tcp.Dispose();
     }
 
     [Fact]
@@ -166,9 +115,9 @@ public class HallTests
         var a = srv.Register();
         a.Score = 100;
         using var c = new Client(a);
-        Assert.Equal("152%0%1%1%2", c.Ask(152, "{\"PropsID\":\"1\",\"Account\":\"1\"}").Text);
+        Assert.Equal("152%0%1%1%2", c.Ask(152, "{\"PropsID\":\"1\",\"Account\":\"1\"}"));
         Assert.Equal(100, a.Score);
-        Assert.Equal("151%0%1,0;2,0", c.Ask(151).Text);
+        Assert.Equal("151%0%1,0;2,0", c.Ask(151));
     }
 
     [Fact]
@@ -177,13 +126,13 @@ public class HallTests
         using var srv = new TestServer();
         var a = srv.Register();
         using var c = new Client(a);
-        Assert.Equal("122%0%0", c.Ask(122).Text);
-        Assert.Equal("122%0%1", c.Ask(122).Text);
+        Assert.Equal("122%0%0", c.Ask(122));
+        Assert.Equal("122%0%1", c.Ask(122));
         Assert.Equal(10500, a.Score);
-        Assert.Equal("126%0%1%1", c.Ask(126).Text);
+        Assert.Equal("126%0%1%1", c.Ask(126));
         a.VipDays = 0;
         a.SignInLast = DateTime.Today.AddDays(-1);
-        Assert.Equal("122%0%4", c.Ask(122).Text);
+        Assert.Equal("122%0%4", c.Ask(122));
         Assert.Equal(10500, a.Score);
     }
 
@@ -193,9 +142,9 @@ public class HallTests
         using var srv = new TestServer();
         var a = srv.Register();
         using var c = new Client(a);
-        Assert.Equal("177%0%-3", c.Ask(177, "{\"KEY\":\"2\"}").Text);
-        Assert.Equal("177%0%0%1%0%-1", c.Ask(177, "{\"KEY\":\"1\"}").Text);
-        Assert.Equal("177%0%-2", c.Ask(177, "{\"KEY\":\"1\"}").Text);
+        Assert.Equal("177%0%-3", c.Ask(177, "{\"KEY\":\"2\"}"));
+        Assert.Equal("177%0%0%1%0%-1", c.Ask(177, "{\"KEY\":\"1\"}"));
+        Assert.Equal("177%0%-2", c.Ask(177, "{\"KEY\":\"1\"}"));
         Assert.Equal(11000, a.Score);
     }
 
@@ -205,9 +154,10 @@ public class HallTests
         using var srv = new TestServer();
         var a = srv.Register();
         using var c = new Client(a);
-        Assert.Equal((191, "1%手机号码格式不正确"), c.Ask(191, "{\"PhoneNumber\":\"123\"}"));
-        Assert.Equal((195, "0%验证码已发送"), c.Ask(191, "{\"PhoneNumber\":\"13800000000\"}"));
-        Assert.Equal((192, "1%验证码错误"), c.Ask(192, "{\"CheckCode\":\"000000\"}"));
+        Assert.Equal("1%手机号码格式不正确", c.Ask(191, "{\"PhoneNumber\":\"123\"}"));
+        c.Send(191, "{\"PhoneNumber\":\"13800000000\"}");
+        Assert.Equal("0%验证码已发送", c.Next(195));
+        Assert.Equal("1%验证码错误", c.Ask(192, "{\"CheckCode\":\"000000\"}"));
         Assert.Equal("0", a.BoundPhone);
     }
 

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Net.Sockets;
 using System.Text;
 using GameServer;
 
@@ -62,6 +63,9 @@ public static class Player
         return output.Result;
     }
 
+    /// <summary>The script lines that log in as the harness's default account (TestServer.Register()) and wait for the hall.</summary>
+    public const string LogIn = "wait 1.5\ntype LoginPanel/Input_Account tester\ntype LoginPanel/Input_Password secret\nclick LoginPanel/Btn_Login\nwait 2.5\n";
+
     /// <summary>Standard error of the last run: the game's log lines.</summary>
     public static string LastLog = "";
 
@@ -74,4 +78,49 @@ public static class Player
         var block = last < 0 ? output : output[last..];
         return block.Split('\n').FirstOrDefault(l => l == path || l.StartsWith(path + " ")) ?? "";
     }
+}
+
+/// <summary>A bare game-server client speaking its frames (12-byte little-endian header, then UTF-8 text), logged in when given an account.</summary>
+public sealed class Client : IDisposable
+{
+    readonly TcpClient tcp = new(TestServer.Host, 10000);
+    readonly NetworkStream stream;
+
+    public Client(Account a = null)
+    {
+        stream = tcp.GetStream();
+        stream.ReadTimeout = 10000;
+        if (a != null) Ask(90, $"{{\"account\":\"{a.Name}\",\"password\":\"{a.PasswordMd5}\"}}");
+    }
+
+    public void Send(int id, string json = null)
+    {
+        var data = json == null ? Array.Empty<byte>() : Encoding.UTF8.GetBytes(json);
+        var frame = new byte[12 + data.Length];
+        BitConverter.GetBytes(frame.Length).CopyTo(frame, 0);
+        BitConverter.GetBytes(id).CopyTo(frame, 4);
+        data.CopyTo(frame, 12);
+        stream.Write(frame);
+    }
+
+    /// <summary>Sends a request and gives the payload of the next message with that id (pushes in between are skipped).</summary>
+    public string Ask(int id, string json = null)
+    {
+        Send(id, json);
+        return Next(id);
+    }
+
+    public string Next(int id)
+    {
+        while (true)
+        {
+            var header = new byte[12];
+            stream.ReadExactly(header);
+            var body = new byte[BitConverter.ToInt32(header, 0) - 12];
+            stream.ReadExactly(body);
+            if (BitConverter.ToInt32(header, 4) == id) return Encoding.UTF8.GetString(body);
+        }
+    }
+
+    public void Dispose() => tcp.Dispose();
 }

@@ -3,8 +3,6 @@ namespace Game.Tests;
 /// <summary>The start, login, register, quitting and losing the session (J1, J2, J3, J25, J26).</summary>
 public class LoginTests
 {
-    const string LogIn = "wait 1.5\ntype LoginPanel/Input_Account tester\ntype LoginPanel/Input_Password secret\nclick LoginPanel/Btn_Login\nwait 1.5\n";
-
     [Fact]
     public void StartShowsTheLoginScreenConnectsAndKeepsAHeartbeat()
     {
@@ -23,7 +21,7 @@ public class LoginTests
         using var srv = new TestServer();
         srv.Register();
         var data = Player.NewDataDir();
-        var output = Player.Play("wait 1.5\nclick LoginPanel/Toggle_Account\n" + LogIn + "show HallPanel", dataDir: data);
+        var output = Player.Play("wait 1.5\nclick LoginPanel/Toggle_Account\n" + Player.LogIn + "show HallPanel", dataDir: data);
         Assert.Contains("scene Hall_Phone", output);
         Assert.Contains("scene Hall_Phone", Player.Play("wait 3\nshow HallPanel", dataDir: data));
     }
@@ -72,7 +70,7 @@ public class LoginTests
     {
         using var srv = new TestServer();
         var account = srv.Register();
-        var elsewhere = Task.Run(() => Player.Play(LogIn + "wait 2\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel"));
+        var elsewhere = Task.Run(() => Player.Play(Player.LogIn + "wait 2\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel"));
         SpinWait.SpinUntil(() => account.Online != null, 20000);
         Thread.Sleep(1000);
         account.Online.Send(10002);
@@ -80,7 +78,7 @@ public class LoginTests
         Assert.Contains("本账号已在其他地方登录", Player.Line(output.Split("end\n")[0], "TipsPanel/Label_Tips"));
         Assert.StartsWith("scene Login_Phone", output.Split("end\n")[1]);
 
-        var dropped = Task.Run(() => Player.Play(LogIn + "wait 2\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel"));
+        var dropped = Task.Run(() => Player.Play(Player.LogIn + "wait 2\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel"));
         SpinWait.SpinUntil(() => account.Online != null, 20000);
         Thread.Sleep(1000);
         account.Online.Close();

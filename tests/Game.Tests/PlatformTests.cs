@@ -122,14 +122,14 @@ public class PlatformTests
         using var c = new Client();
         c.Send(90, $$"""{"account":"taken","password":"{{Store.Md5("secret")}}"}""");
         c.Send(181, """{"Account":"other","LoginPassword":"pass123","Nickname":"Other"}""");
-        Assert.Equal("181%0%8", c.Read(181));
+        Assert.Equal("181%0%8", c.Next(181));
 
         using var g = new Client();
         g.Send(90, $$"""{"account":"yk0001","password":"{{Store.Md5("")}}"}""");
         string Upgrade(string account, string password, string nickname)
         {
             g.Send(181, new JsonData { ["Account"] = account, ["LoginPassword"] = password, ["Nickname"] = nickname }.ToJson());
-            return g.Read(181);
+            return g.Next(181);
         }
         Assert.Equal("181%0%2", Upgrade("taken", "pass123", "Someone"));
         Assert.Equal("181%0%3", Upgrade("fresh", "pass123", "Taken"));
@@ -144,37 +144,4 @@ public class PlatformTests
     /// <summary>The hall's nickname line expected for the one account whose name has this prefix (made by the sign-in).</summary>
     static string Signed(TestServer srv, string prefix) =>
         $"HallPanel/Label_UserAccount label=\"{srv.Store.All().Single(a => a.Name.StartsWith(prefix)).Nickname}\"";
-
-    /// <summary>A bare game-server client: frames of a 12-byte header (length, main id, 0) then UTF-8.</summary>
-    sealed class Client : IDisposable
-    {
-        readonly TcpClient tcp = new(TestServer.Host, 10000);
-
-        public void Send(int id, string json)
-        {
-            var body = Encoding.UTF8.GetBytes(json);
-            var frame = new byte[12 + body.Length];
-            BitConverter.GetBytes(frame.Length).CopyTo(frame, 0);
-            BitConverter.GetBytes(id).CopyTo(frame, 4);
-            body.CopyTo(frame, 12);
-            tcp.GetStream().Write(frame);
-        }
-
-        /// <summary>The payload of the next frame with this main id.</summary>
-        public string Read(int id)
-        {
-            var s = tcp.GetStream();
-            s.ReadTimeout = 5000;
-            while (true)
-            {
-                var head = new byte[12];
-                s.ReadExactly(head);
-                var body = new byte[BitConverter.ToInt32(head, 0) - 12];
-                s.ReadExactly(body);
-                if (BitConverter.ToInt32(head, 4) == id) return Encoding.UTF8.GetString(body);
-            }
-        }
-
-        public void Dispose() => tcp.Dispose();
-    }
 }
