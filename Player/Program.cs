@@ -32,7 +32,7 @@ static class Program
             o[key] = args[i + 1];
         }
 
-        Engine.PlayerPrefsPath = Path.Combine(o["data"], "PlayerPrefs.json");
+        Engine.PlayerPrefsPath = Path.Combine(Directory.CreateDirectory(o["data"]).FullName, "PlayerPrefs.json");
         Engine.SceneBuilder = BuildScene;
         Engine.PrefabScripts = PrefabScripts;
 
