@@ -185,6 +185,7 @@ static class Program
                 break;
             case "Game_Phone":
                 new GameObject("BindingPanel").AddComponent<BindingPanel>();
+                GameObject.Find("HelpPanel/Label_Pages").AddComponent<UILabel>().text = "5";   // the help's page count, a scene value
                 root.AddComponent<GamePanelController_Phone>();
                 root.AddComponent<VedioPanel>();
                 break;

@@ -918,6 +918,7 @@ public partial class GamePanelController_Phone : MonoBehaviour {
                 // Clear.
                 if (go)
                 {
+                    go.name = "tmpGo";
                     Destroy(go);
                 }
             }

@@ -109,9 +109,9 @@ public partial class GamePanelController_Phone : MonoBehaviour
 			// The digger is named "digger", not ps.name, so the result here is only used when type
 			// is not 30. Any other type must be one of the cases above, or no object has this
 			// name.
-			g = GameObject.Find(ps.name);
 			if(ps.type != 30)
 			{
+				g = GameObject.Find(ps.name);
 				pieceScript = g.GetComponent<Piece>();
 				//赋值当前宝石目标坐标及Y轴值
 				pieceScript.targetX = ps.x;

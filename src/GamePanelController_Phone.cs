@@ -66,7 +66,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
     private List<GameObject> Go_RanklistInfoList_ZRXYX = new List<GameObject>();//排行榜group item Prefab管理
     private List<GameObject> Go_RanklistInfoList_LJJ = new List<GameObject>();//排行榜group item Prefab管理
     private List<GameObject> Go_RanklistInfoList_GDJ = new List<GameObject>();//排行榜group item Prefab管理
-    List<string> VedioKeyList = new List<string>();
+    public List<string> VedioKeyList = new List<string>();
     public static List<GameObject> Btn_MyLikeOrUnLikeList = new List<GameObject>();//关注播主btn List
     private GameObject Go_PropsPanel;//道具弹框panel
     #endregion
@@ -83,6 +83,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
         {
             VedioKeyList.Add(str_vedioKey[i]);
         }
+        GlobalClass.GameClass.str_Game_VedioKey = SaveDate.GetString(GlobalClass.UserInfo.str_lastUserAccount + "MyVedioKey");
 
         // Caps rendering at 40 frames per second on the device.
         Application.targetFrameRate = 40;

@@ -45,6 +45,7 @@ public class MyVedioInfo : MonoBehaviour
         }
 
         GlobalClass.GameClass.str_Game_VedioKey = str_Temp;
+        gamePanelController.VedioKeyList.Remove(str_DataKey);
         SaveDate.SetString(GlobalClass.UserInfo.str_lastUserAccount + "MyVedioKey", GlobalClass.GameClass.str_Game_VedioKey);
         Destroy(gameObject);
         VedioPanel.vedioPanel.VedioUI.MyVedioPanel.GetComponent<UIGrid>().repositionNow = true;

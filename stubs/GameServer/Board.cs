@@ -45,10 +45,10 @@ public sealed class Board
 
     static Board Deal(int seed, int level, long bet)
     {
-        var random = new Random(seed);
+        var random = new Dice(seed);
         int grid = 4 + level;
         var b = new Board { Level = level, Grid = grid, Bet = bet, Cells = new int[grid, grid], Refill = new List<int>[grid] };
-        int Gem() => level * 10 + random.Next(1, 6);
+        int Gem() => level * 10 + 1 + random.Next(5);
         for (int row = 0; row < grid; row++)
             for (int col = 0; col < grid; col++)
                 b.Cells[row, col] = Gem();
@@ -149,5 +149,21 @@ public sealed class Board
         foreach (var turn in Turns)
             sb.Append(string.Join("#", turn.Select(g => string.Join(";", g.Cells.Select(c => $"{c.Row},{c.Col}"))))).Append('$');
         return sb.ToString();
+    }
+}
+
+/// <summary>SplitMix64: numbers from a seed, the same on every run and machine, with nearby seeds far apart.</summary>
+sealed class Dice
+{
+    ulong state;
+
+    public Dice(int seed) { state = (ulong)seed; }
+
+    public int Next(int n)
+    {
+        ulong z = state += 0x9E3779B97F4A7C15UL;
+        z = (z ^ (z >> 30)) * 0xBF58476D1CE4E5B9UL;
+        z = (z ^ (z >> 27)) * 0x94D049BB133111EBUL;
+        return (int)((z ^ (z >> 31)) % (ulong)n);
     }
 }

@@ -51,6 +51,7 @@ public partial class Server
 
     partial void RegisterGame()
     {
+        // Entry from the hall: 101 "1" to the dragon search still owed, 101 "0" to a kept game, else 100.
         OnGame(100, (s, a, r) =>
         {
             string bricks = string.Join(",", a.GameBricks);
@@ -63,11 +64,11 @@ public partial class Server
             a.GameSaved = false;
         });
         OnGame(102, Round);
-        On(106, (s, r) => { });
-        On(161, (s, r) => { });
-        OnGame(104, (s, a, r) => a.GameSaved = true);
-        OnGame(108, (s, a, r) => a.GameSaved = false);
-        OnGame(114, (s, a, r) =>
+        On(106, (s, r) => { });                     // sent after each round; no answer
+        On(161, (s, r) => { });                     // the VIP login notice, unused by the game; no answer
+        OnGame(104, (s, a, r) => a.GameSaved = true);          // leave, keeping the game
+        OnGame(108, (s, a, r) => a.GameSaved = false);         // back to the hall after clearing (or from the dragon search)
+        OnGame(114, (s, a, r) =>                               // leave, giving the game up
         {
             a.GameLevel = 0;
             a.GameBricks = new[] { 15, 15, 15 };
@@ -76,6 +77,7 @@ public partial class Server
         OnGame(127, Task);
         OnGame(153, UseProp);
         OnGame(170, (s, a, r) => Ranklist(s, a, Field(r, "TopType")));
+        // 171 {UserID, Type}: a like (1) or an unlike (0) on today's board, three a day, one per player; no answer.
         OnGame(171, (s, a, r) =>
         {
             string type = Field(r, "Type");
@@ -86,9 +88,11 @@ public partial class Server
             a.GameVotes.Add(uid + "," + type);
         });
         OnGame(172, Prize);
+        // 173: the votes cast today, "userId,type;...".
         OnGame(173, (s, a, r) => { if (a.GameVotes.Count == 0) s.Send(173); else s.Send(173, string.Join(";", a.GameVotes)); });
         OnGame(180, (s, a, r) => { a.Newbie = false; s.Send(180, 0); });
         OnGame(188, (s, a, r) => s.Send(188, Tutorial().Cast<object>().ToArray()));
+        // 182 {Index}: ten shared replays from the index, newest first; 183 {VedioID}: one to play.
         OnGame(182, (s, a, r) =>
         {
             int.TryParse(Field(r, "Index"), out int from);
