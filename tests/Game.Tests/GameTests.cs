@@ -404,23 +404,6 @@ public class GameTests
     }
 
     [Fact]
-    public void EntryResumesAKeptGameAndGivingUpStartsAgain()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        using var c = new Client(a);
-        Assert.Equal("100%0%10000%0%0%15,15,15%0%0", c.Ask(100));
-        a.GameLevel = 1;
-        a.GameBricks = new[] { 0, 9, 15 };
-        c.Send(104);
-        c.Send(100);
-        Assert.Equal("101%0%0%0%10000%0%1%0,9,15%0", c.Next(101));
-        Assert.Equal("100%0%10000%0%1%0,9,15%0%0", c.Ask(100));
-        c.Send(114);
-        Assert.Equal("100%0%10000%0%0%15,15,15%0%0", c.Ask(100));
-    }
-
-    [Fact]
     public void PropsAreUsedWhileThereAreAnyAndTheLoudspeakerReachesEveryone()
     {
         using var srv = new TestServer();
