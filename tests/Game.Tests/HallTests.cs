@@ -1,5 +1,6 @@
 using System.Net.Http;
 using GameServer;
+using UnityEngine;
 
 namespace Game.Tests;
 
@@ -68,6 +69,25 @@ public class HallTests
         Assert.Contains("支付消息OpenPay", Player.LastLog);
         Assert.Equal("TipsPanel/Label_Tips label=\"订单支付失败！\"", Player.Line(output, "TipsPanel/Label_Tips"));
         Assert.Equal("HallPanel/Label_UserScore label=\"10000\"", Player.Line(output, "HallPanel/Label_UserScore"));
+    }
+
+    [Fact]
+    public void PayingWithMoneySucceedsOnlyWhenTheTestSetsTheBillingStandInToPaid()
+    {
+        using var srv = new TestServer();
+        var a = srv.Register();
+        Engine.PrefabScripts = path => path == "GlobalPanelPrefabs/PayPanel" ? new[] { typeof(PayPanel) } : null;
+        new GameObject("ServerClass").AddComponent<ServerClass>();
+        ServerClass.str_WebName = TestServer.Host + ":8089";
+        new GameObject("GlobalPanel").AddComponent<GlobalPanel>();
+        (GlobalClass.GameClass.str_ScoreIDindex, GlobalClass.GameClass.str_ScoreIDprices, GlobalClass.GameClass.str_RealMoney) = ("1", "600", "6");
+        (GlobalClass.UserInfo.str_UserID, GlobalClass.UserInfo.str_lastUserAccount) = (a.UserId.ToString(), a.Name);
+        Engine.BillingPaid = "6";
+        GlobalClass.GameClass.isSendBuyScoreInfo = true;
+        for (int i = 0; i < 250 && GlobalClass.PayInfo.str_Pay_errorCause == null; i++) { Engine.Frame(0.02f); Thread.Sleep(20); }
+        Engine.BillingPaid = null;
+        Assert.Equal("9000", GlobalClass.PayInfo.str_Pay_errorCause);
+        Assert.Equal(6, GlobalClass.PayInfo.double_PayMoney);
     }
 
     [Fact]
