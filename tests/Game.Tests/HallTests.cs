@@ -1,4 +1,3 @@
-using System.Net.Http;
 using GameServer;
 using UnityEngine;
 
@@ -186,10 +185,7 @@ public class HallTests
     {
         using var srv = new TestServer();
         var a = srv.Register();
-        using var http = new HttpClient();
-        string Order(string pid, string user) => http.PostAsync($"http://{TestServer.Host}:8089/ServiceBS.asmx/AlliPay",
-            new FormUrlEncodedContent(new Dictionary<string, string> { ["pid"] = pid, ["userID"] = a.UserId.ToString(), ["userName"] = user }))
-            .Result.Content.ReadAsStringAsync().Result;
+        string Order(string pid, string user) => TestServer.Post("ServiceBS.asmx/AlliPay", $"pid={pid}&userID={a.UserId}&userName={user}");
         Assert.Equal("1|商品不存在", Order("99", a.Name));
         Assert.Equal("2|用户不存在", Order("1", "nobody"));
         Assert.Matches("^[0-9]+$", Order("1", a.Name));

@@ -90,26 +90,22 @@ public class PlatformTests
     public void WebSignInsFindTheirAccounts()
     {
         using var srv = new TestServer();
-        using var http = new HttpClient();
-        string Post(string method, string form) =>
-            http.PostAsync($"http://{TestServer.Host}:8089/" + method, new StringContent(form, Encoding.UTF8, "application/x-www-form-urlencoded"))
-                .Result.Content.ReadAsStringAsync().Result;
         string sign = Store.Md5("device-1");
 
-        string guest = Post("AnonymousLogin.aspx", $"machinesign={sign}&PlatformID=13");
+        string guest = TestServer.Post("AnonymousLogin.aspx", $"machinesign={sign}&PlatformID=13");
         Assert.StartsWith("0|", guest);
-        Assert.Equal(guest, Post("AnonymousLogin.aspx", $"machinesign={sign}&PlatformID=13"));
-        Assert.StartsWith("1|", Post("AnonymousLogin.aspx", "machinesign=&PlatformID=13"));
+        Assert.Equal(guest, TestServer.Post("AnonymousLogin.aspx", $"machinesign={sign}&PlatformID=13"));
+        Assert.StartsWith("1|", TestServer.Post("AnonymousLogin.aspx", "machinesign=&PlatformID=13"));
         srv.Store.Find(guest[2..]).Anonymous = false;
-        Assert.NotEqual(guest, Post("AnonymousLogin.aspx", $"machinesign={sign}&PlatformID=13"));
+        Assert.NotEqual(guest, TestServer.Post("AnonymousLogin.aspx", $"machinesign={sign}&PlatformID=13"));
 
         JsonData Json(string text) => JsonMapper.ToObject(text);
-        var qq = Json(Post("MidasLoginAddAgency", "openid=ABC123&openkey=t&loginType=1&AgencyId=1"));
+        var qq = Json(TestServer.Post("MidasLoginAddAgency", "openid=ABC123&openkey=t&loginType=1&AgencyId=1"));
         Assert.Equal("200", (string)qq["Code"]);
-        Assert.Equal((string)qq["Message"], (string)Json(Post("MidasLoginAddAgency", "openid=ABC123&openkey=t&loginType=1&AgencyId=1"))["Message"]);
-        Assert.NotEqual((string)qq["Message"], (string)Json(Post("MidasLoginAddAgency", "openid=ABC123&openkey=t&loginType=2&AgencyId=1"))["Message"]);
-        Assert.Equal("400", (string)Json(Post("MidasLoginAddAgency", "openid=ABC123&openkey=&loginType=1&AgencyId=1"))["Code"]);
-        Assert.Equal("400", (string)Json(Post("HeGameLogin", "token="))["Code"]);
+        Assert.Equal((string)qq["Message"], (string)Json(TestServer.Post("MidasLoginAddAgency", "openid=ABC123&openkey=t&loginType=1&AgencyId=1"))["Message"]);
+        Assert.NotEqual((string)qq["Message"], (string)Json(TestServer.Post("MidasLoginAddAgency", "openid=ABC123&openkey=t&loginType=2&AgencyId=1"))["Message"]);
+        Assert.Equal("400", (string)Json(TestServer.Post("MidasLoginAddAgency", "openid=ABC123&openkey=&loginType=1&AgencyId=1"))["Code"]);
+        Assert.Equal("400", (string)Json(TestServer.Post("HeGameLogin", "token="))["Code"]);
     }
 
     // 181 rules: only a guest, a free account name and nickname, plain characters and lengths.
