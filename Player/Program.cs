@@ -51,6 +51,7 @@ static class Program
         GlobalClass.ServerInfo.str_serverName = o["server"];
         ServerClass.str_WebName = o["web"];
         new GameObject("UmengManager").AddComponent<UmengManager>();
+        Group(3, false, (GameObject)Resources.Load("GlobalPanelPrefabs/PropsPanel"), "Toggle_GameScore", "Toggle_GameVIP", "Toggle_GameProps", "Toggle_MyProps");
         Application.LoadLevel("Login_Phone");
 
         var reader = new Thread(() =>
@@ -140,7 +141,8 @@ static class Program
         }
         else
         {
-            foreach (GameObject root in Engine.Roots()) Show(root, root.name, sb);
+            var roots = new List<GameObject>(Engine.Roots());
+            for (int i = 0; i < roots.Count; i++) Show(roots[i], Indexed(roots, i), sb);
         }
         sb.Append("end\n");
         Console.Out.Write(sb.ToString());
@@ -162,7 +164,18 @@ static class Program
         UIButton button = Engine.Existing<UIButton>(go);
         if (button != null && !button.isEnabled) sb.Append(" disabled");
         sb.Append('\n');
-        foreach (Transform child in go.transform) Show(child.gameObject, path + "/" + child.name, sb);
+        var children = new List<GameObject>();
+        foreach (Transform child in go.transform) children.Add(child.gameObject);
+        for (int i = 0; i < children.Count; i++) Show(children[i], path + "/" + Indexed(children, i), sb);
+    }
+
+    // An object's name in a path: the second and later of one name under one parent get "[N]" (counted from 1).
+    static string Indexed(List<GameObject> siblings, int i)
+    {
+        int n = 1;
+        for (int j = 0; j < i; j++)
+            if (siblings[j].name == siblings[i].name) n++;
+        return n == 1 ? siblings[i].name : siblings[i].name + "[" + n + "]";
     }
 
     static string Quote(string s)
@@ -181,15 +194,24 @@ static class Program
                 break;
             case "Hall_Phone":
                 new GameObject("BindingPanel").AddComponent<BindingPanel>();
+                Group(1, false, GameObject.Find("VIPPanel"), "Btn_VIPWeek", "Btn_VIPMonth", "Btn_VIPQuarter", "Btn_VIPYear");
+                Group(2, true, GameObject.Find("VIPPanel"), "Toggle_VIPInfo", "Toggle_VIPPrivilege");
                 root.AddComponent<HallPanelController_Phone>();
                 break;
             case "Game_Phone":
                 new GameObject("BindingPanel").AddComponent<BindingPanel>();
                 GameObject.Find("HelpPanel/Label_Pages").AddComponent<UILabel>().text = "5";   // the help's page count, a scene value
+                Group(4, false, GameObject.Find("RanklistPanel"), "Toggle_Ranklist0", "Toggle_Ranklist1", "Toggle_Ranklist2", "Toggle_Ranklist3");
+                Group(5, false, GameObject.Find("RanklistPanel"), "Toggle_AwardFixed", "Toggle_JackPot");
+                Group(6, false, GameObject.Find("GamePanel/Btn_SuperBet"), "Toggle_Count0", "Toggle_Count1", "Toggle_Count2", "Toggle_Count3");
+                Group(7, false, GameObject.Find("HelpPanel"), "Toogle_Introduce", "Toggle_Explain");
+                Group(8, false, GameObject.Find("VedioPanel"), "Tg_PublicVedio", "Tg_MyVedio");
                 root.AddComponent<GamePanelController_Phone>();
                 root.AddComponent<VedioPanel>();
                 break;
             case "Five_Phone":
+                Group(9, true, GameObject.Find("FivePanel/Go_CountToggle"), "Toggle_Count0", "Toggle_Count1", "Toggle_Count2");
+                Group(10, true, GameObject.Find("RanklingPanel/Toggle23"), "Toggle_Ranklist0", "Toggle_Ranklist1", "Toggle_Ranklist2");
                 root.AddComponent<FivePanelController_Phone>().PockerAnim = new AnimationClip();   // the inspector's clip: a blank placeholder
                 break;
             case "Search_Phone":
@@ -202,6 +224,17 @@ static class Program
             default:
                 Console.Error.WriteLine("no scene " + level);
                 break;
+        }
+    }
+
+    // Toggles that the scene groups as one choice (NGUI's group number), the first of them on where firstOn.
+    static void Group(int group, bool firstOn, GameObject parent, params string[] names)
+    {
+        for (int i = 0; i < names.Length; i++)
+        {
+            UIToggle toggle = parent.transform.Find(names[i]).gameObject.AddComponent<UIToggle>();
+            toggle.group = group;
+            toggle.value = firstOn && i == 0;
         }
     }
 

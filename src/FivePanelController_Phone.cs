@@ -300,10 +300,10 @@ public class FivePanelController_Phone : MonoBehaviour
         PropsPanel.PropsUI.Label_Props_NickName.text = GlobalClass.UserInfo.str_UserNickname;
         #endregion
         #region 筹码数据
-        // Sets toggle 0, then initialises the bet amount and ID from it, so a bet placed right
-        // after entering has the chip value of the highlighted toggle.
-        FiveUI.Toggle_Count[0].value = true;        
+        // Uses toggle 0 to initialise the bet amount and ID before the toggle is visually set, so
+        // a bet placed right after entering has a chip value.
         OnToggle_CountClick(FiveUI.Toggle_Count[0].gameObject);//默认传入0
+        FiveUI.Toggle_Count[0].value = true;        
         #endregion 
         if (GlobalClass.FiveClass.str_BetTime_Group[0] == "0")                       //竞猜阶段等于0
         {

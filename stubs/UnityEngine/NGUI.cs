@@ -48,10 +48,27 @@ public class UIButton : MonoBehaviour
     }
 }
 
+// As NGUI: a toggle with a nonzero group is one choice of several; turning it on turns the others of its group off.
 public class UIToggle : MonoBehaviour
 {
-    public bool value;
-    void OnClick() { if (enabled) value = !value; }
+    public int group;
+    bool mValue;
+
+    public bool value
+    {
+        get { return mValue; }
+        set
+        {
+            mValue = value;
+            if (!value || group == 0) return;
+            foreach (GameObject o in Scene.objects)
+                foreach (Component c in o.components)
+                    if (c is UIToggle t && t != this && t.group == group && !gameObject.isAsset) t.mValue = false;
+        }
+    }
+
+    // A click: a lone toggle flips, a grouped one is turned on (it runs before the object's scripts and listeners).
+    internal void Click() { if (enabled) value = group == 0 || !value; }
 }
 
 public class UIInput : MonoBehaviour

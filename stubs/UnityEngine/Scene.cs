@@ -183,21 +183,24 @@ namespace UnityEngine
             return slash < 0 ? found : found.transform.Find(path.Substring(slash + 1)).gameObject;
         }
 
-        // Looks a path up from the roots without creating anything.
+        // Looks a path up from the roots without creating anything; a part "Name[N]" is the N-th (from 1) of that name.
         internal static GameObject FindExisting(string path)
         {
             string[] parts = path.Trim('/').Split('/');
-            Transform t = null;
-            foreach (GameObject root in Roots())
-                if (root.name == parts[0]) { t = root.transform; break; }
+            Transform t = Nth(Roots().Select(o => o.transform), parts[0]);
             for (int i = 1; i < parts.Length && t != null; i++)
-            {
-                Transform next = null;
-                foreach (Transform c in t.children)
-                    if (c.name == parts[i]) { next = c; break; }
-                t = next;
-            }
+                t = Nth(t.children, parts[i]);
             return t == null ? null : t.gameObject;
+        }
+
+        static Transform Nth(IEnumerable<Transform> among, string part)
+        {
+            int n, open = part.LastIndexOf('[');
+            if (part.EndsWith("]") && open > 0 && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out n))
+                part = part.Substring(0, open);
+            else
+                n = 1;
+            return among.Where(c => c.name == part).Skip(n - 1).FirstOrDefault();
         }
 
         internal static GameObject LoadAsset(string path)
@@ -468,6 +471,8 @@ namespace UnityEngine
                 if (c is UIButton button && !button.isEnabled) return false;
                 if (c is Collider col && !col.enabled) return false;
             }
+            foreach (Component c in go.components.ToArray())
+                if (c is UIToggle toggle) toggle.Click();
             SendMessage(go, "OnClick", null, false);
             return true;
         }

@@ -39,17 +39,19 @@ public class FiveTests
         try
         {
             var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Five\nwait 1\nclick FivePanel/Go_CountToggle/Toggle_Count1\n"
-                + "click FivePanel/Go_BetButton/Btn_bet0\nclick FivePanel/Go_BetButton/Btn_bet1\nclick FivePanel/Go_BetButton/Btn_bet2\n"
-                + "click FivePanel/Go_BetButton/Btn_bet3\nclick FivePanel/Go_BetButton/Btn_bet4\nwait 3.5\nshow FivePanel\n"
-                + "click FivePanel/Btn_Ranking\nclick RanklingPanel/Toggle23/Toggle_Ranklist0\nwait 1\nclick RanklingPanel/Toggle23/Toggle_Ranklist1\n"
+                + "click FivePanel/Go_CountToggle/Toggle_Count0\nclick FivePanel/Go_BetButton/Btn_bet0\nclick FivePanel/Go_BetButton/Btn_bet1\n"
+                + "click FivePanel/Go_BetButton/Btn_bet2\nclick FivePanel/Go_BetButton/Btn_bet3\nclick FivePanel/Go_BetButton/Btn_bet4\nwait 3.5\nshow FivePanel\n"
+                + "click FivePanel/Btn_Ranking\nwait 1\nshow RanklingPanel\nclick RanklingPanel/Toggle23/Toggle_Ranklist1\n"
                 + "click RanklingPanel/Btn_Receive\nwait 0.5\nshow TipsPanel\nclick FivePanel/Btn_QuitFive\nwait 1.5\nshow HallPanel");
             var draw = output[..output.IndexOf("end\n")];
             int sprite = int.Parse(Regex.Match(draw, "Sprite_LotteryColor0 sprite=\"Five_poker_(\\d)\"").Groups[1].Value);
-            long win = sprite < 4 ? 4 * 1000 : 4 * 1000 + 20 * 1000;
+            long win = sprite < 4 ? 4 * 100 : 4 * 100 + 20 * 100;
             Assert.Contains($"Label_WinCount label=\"{win:#,###}\"", draw);
+            Assert.Contains("RanklingPanel/RanklistPanel0/Grid/1/Label_NickName label=\"Nick\"", output);
+            Assert.DoesNotContain("RanklingPanel/RanklistPanel1", output);
             Assert.Contains("您已获得5000点数", output);
             Assert.Contains("###str____175%0%0", Player.LastLog);
-            Assert.Equal(10000 - 5 * 1000 + win + 5000, a.Score);
+            Assert.Equal(10000 - 5 * 100 + win + 5000, a.Score);
             Assert.Contains($"label=\"{a.Score}\"", Player.Line(output, "HallPanel/Label_UserScore"));
         }
         finally { (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (10, 6); }

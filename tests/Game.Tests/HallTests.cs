@@ -60,14 +60,16 @@ public class HallTests
     }
 
     [Fact]
-    public void BuyingPointsWithMoneyEndsOnThePaymentFailedTip()
+    public void BuyingPointsOrAYearOfVipWithMoneyEndsOnThePaymentFailedTip()
     {
         using var srv = new TestServer();
-        srv.Register();
-        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Mall\nclick PropsPanel(Clone)/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score\nwait 1\nshow");
+        var a = srv.Register();
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Mall\nclick PropsPanel(Clone)/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score\nwait 1\nshow\n"
+            + "click PropsPanel(Clone)/Btn_CloseProps\nclick HallPanel/Btn_VIPHall\nclick VIPPanel/Btn_VIPYear\nclick VIPPanel/Btn_RenewVIP\nwait 1");
         Assert.Contains("支付消息OpenPay", Player.LastLog);
         Assert.Equal("TipsPanel/Label_Tips label=\"订单支付失败！\"", Player.Line(output, "TipsPanel/Label_Tips"));
         Assert.Equal("HallPanel/Label_UserScore label=\"10000\"", Player.Line(output, "HallPanel/Label_UserScore"));
+        Assert.Contains($"13#{a.UserId}#tester#VIP#298", Player.LastLog);
     }
 
     [Fact]
