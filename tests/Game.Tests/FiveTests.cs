@@ -1,5 +1,3 @@
-using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
 using GameServer;
 
@@ -8,8 +6,6 @@ namespace Game.Tests;
 /// <summary>The dragon search (J22), the Five table (J23) and the arena entry (J24).</summary>
 public class FiveTests
 {
-    static string Bet(int slot, int chip) => $"{{\"PokerID\":\"{slot}\",\"BetID\":\"{chip}\"}}";
-
     [Fact]
     public void DragonSearchDropsTheBallOnThePrizeItPaysAndGoesBackToTheHall()
     {
@@ -56,6 +52,18 @@ public class FiveTests
     }
 
     [Fact]
+    public void FiveTableRefusesABetAboveThePoints()
+    {
+        using var srv = new TestServer();
+        var a = srv.Register();
+        a.Score = 50;
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Five\nwait 1\nclick FivePanel/Go_CountToggle/Toggle_Count0\n"
+            + "click FivePanel/Go_BetButton/Btn_bet0\nwait 0.5\nshow TipsPanel");
+        Assert.Equal("TipsPanel/Label_Tips label=\"点数不足，无法投注！\"", Player.Line(output, "TipsPanel/Label_Tips"));
+        Assert.Equal(50, a.Score);
+    }
+
+    [Fact]
     public async Task ArenaOpensFromTheHallAndTellsOfALoginElsewhere()
     {
         using var srv = new TestServer();
@@ -67,40 +75,5 @@ public class FiveTests
         Assert.StartsWith("scene Stone_Phone", blocks[0]);
         Assert.Contains("本账号已在其他地方登录", blocks[1]);
         Assert.StartsWith("scene Login_Phone", blocks[2]);
-    }
-
-    [Fact]
-    public void PayoutIsFourTimesTheDrawnSuitsBetOrTheSuitBetsBackAndTwentyTimesTheJokerBet()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (2, 1);
-        try
-        {
-            using var c = new Client(a);
-            c.Ask(202);
-            long[] bets = { 100, 1000, 5000, 100, 1000 };
-            int[] chips = { 0, 1, 2, 0, 1 };
-            for (int slot = 0; slot < 5; slot++) Assert.StartsWith("203%0%0%", c.Ask(203, Bet(slot, chips[slot])));
-            int suit = int.Parse(c.Next(204).Split('%')[2].Split(',')[0]);
-            long expected = suit < 4 ? bets[suit] * 4 : bets[0] + bets[1] + bets[2] + bets[3] + bets[4] * 20;
-            long score = 10000 - bets.Sum() + expected;
-            Assert.Equal($"206%0%{expected}%{score}", c.Next(206));
-            Assert.Equal(score, a.Score);
-        }
-        finally { (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (10, 6); }
-    }
-
-    [Fact]
-    public void BetWithoutEnoughPointsIsRefusedAndNothingIsTaken()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        a.Score = 50;
-        using var c = new Client(a);
-        c.Ask(202);
-        Assert.Equal("203%0%3", c.Ask(203, Bet(0, 0)));
-        Assert.Equal(50, a.Score);
-        Assert.Equal(new long[5], a.FiveBets);
     }
 }

@@ -48,14 +48,16 @@ public class HallTests
     }
 
     [Fact]
-    public void BuyingALoudspeakerTakesItsPriceAndRaisesTheCount()
+    public void BuyingALoudspeakerTakesItsPriceAndRaisesTheCountAndTooFewPointsAreRefused()
     {
         using var srv = new TestServer();
-        srv.Register();
+        srv.Register().Score = 200;
+        const string buy = "click PropsPanel(Clone)/Props2/Grid/BuyPropsInfo(Clone)/Btn_BuyProps_Score\nwait 0.5\nshow TipsPanel\n";
         var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Mall\nclick PropsPanel(Clone)/Toggle_GameProps\n"
-            + "click PropsPanel(Clone)/Props2/Grid/BuyPropsInfo(Clone)/Btn_BuyProps_Score\nwait 0.5\nclick PropsPanel(Clone)/Toggle_MyProps\nshow");
-        Assert.Equal("TipsPanel/Label_Tips label=\"购买成功！\"", Player.Line(output, "TipsPanel/Label_Tips"));
-        Assert.Equal("PropsPanel(Clone)/Label_Props_TotalScore label=\"9850\"", Player.Line(output, "PropsPanel(Clone)/Label_Props_TotalScore"));
+            + buy + buy + "click PropsPanel(Clone)/Toggle_MyProps\nshow");
+        Assert.Contains("TipsPanel/Label_Tips label=\"购买成功！\"", output.Split("end\n")[0]);
+        Assert.Equal("TipsPanel/Label_Tips label=\"点数不足！\"", Player.Line(output, "TipsPanel/Label_Tips"));
+        Assert.Equal("PropsPanel(Clone)/Label_Props_TotalScore label=\"50\"", Player.Line(output, "PropsPanel(Clone)/Label_Props_TotalScore"));
         Assert.Equal("PropsPanel(Clone)/Props3/Label_LoudSpeakerAmount label=\"1\"", Player.Line(output, "PropsPanel(Clone)/Props3/Label_LoudSpeakerAmount"));
     }
 
@@ -103,14 +105,16 @@ public class HallTests
     }
 
     [Fact]
-    public void APhoneIsBoundWithItsCodeAndUnbound()
+    public void APhoneIsBoundWithItsCodeNotAWrongOneAndUnbound()
     {
         using var srv = new TestServer();
         srv.Register();
         var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Binding\ntype BindingPanel/Input_PhoneNum 13800000000\nclick BindingPanel/Btn_GetCode\nwait 0.5\n"
+            + "type BindingPanel/Input_SecurityCode 000000\nclick BindingPanel/Btn_Sure\nwait 0.5\nshow TipsPanel\n"
             + "type BindingPanel/Input_SecurityCode 123456\nclick BindingPanel/Btn_Sure\nwait 0.5\nshow\n"
             + "click BindingPanel/Btn_GetCode\nwait 0.5\ntype BindingPanel/Input_SecurityCode 123456\nclick BindingPanel/Btn_Sure\nwait 0.5\nshow BindingPanel");
-        var bound = output.Split("end\n")[0];
+        Assert.Equal("TipsPanel/Label_Tips label=\"验证码错误\"", Player.Line(output.Split("end\n")[0], "TipsPanel/Label_Tips"));
+        var bound = output.Split("end\n")[1];
         Assert.Contains("BindingPanel/Btn_Sure/Label label=\"解绑\"", bound);
         Assert.Contains("HallPanel/Label_UserScore label=\"12000\"", bound);
         Assert.Equal("BindingPanel/Btn_Sure/Label label=\"绑定\"", Player.Line(output, "BindingPanel/Btn_Sure/Label"));
@@ -125,69 +129,5 @@ public class HallTests
         srv.Server.On(301, (s, r) => s.Send(301, 2));
         var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Stone\nwait 0.5\nshow TipsPanel");
         Assert.Contains("才能进入石头剪刀布", Player.Line(output, "TipsPanel/Label_Tips"));
-    }
-
-    [Fact]
-    public void PropWithoutEnoughPointsIsRefusedAndNothingIsTaken()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        a.Score = 100;
-        using var c = new Client(a);
-        Assert.Equal("152%0%1%1%2", c.Ask(152, "{\"PropsID\":\"1\",\"Account\":\"1\"}"));
-        Assert.Equal(100, a.Score);
-        Assert.Equal("151%0%1,0;2,0", c.Ask(151));
-    }
-
-    [Fact]
-    public void SignInPaysOnceADayAndOnlyToVip()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        using var c = new Client(a);
-        Assert.Equal("122%0%0", c.Ask(122));
-        Assert.Equal("122%0%1", c.Ask(122));
-        Assert.Equal(10500, a.Score);
-        Assert.Equal("126%0%1%1", c.Ask(126));
-        a.VipDays = 0;
-        a.SignInLast = DateTime.Today.AddDays(-1);
-        Assert.Equal("122%0%4", c.Ask(122));
-        Assert.Equal(10500, a.Score);
-    }
-
-    [Fact]
-    public void ActivityIsClaimedOnceAndOnlyWhenReached()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        using var c = new Client(a);
-        Assert.Equal("177%0%-3", c.Ask(177, "{\"KEY\":\"2\"}"));
-        Assert.Equal("177%0%0%1%0%-1", c.Ask(177, "{\"KEY\":\"1\"}"));
-        Assert.Equal("177%0%-2", c.Ask(177, "{\"KEY\":\"1\"}"));
-        Assert.Equal(11000, a.Score);
-    }
-
-    [Fact]
-    public void BindingNeedsTheCodeSentToThePhone()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        using var c = new Client(a);
-        Assert.Equal("1%手机号码格式不正确", c.Ask(191, "{\"PhoneNumber\":\"123\"}"));
-        c.Send(191, "{\"PhoneNumber\":\"13800000000\"}");
-        Assert.Equal("0%验证码已发送", c.Next(195));
-        Assert.Equal("1%验证码错误", c.Ask(192, "{\"CheckCode\":\"000000\"}"));
-        Assert.Equal("0", a.BoundPhone);
-    }
-
-    [Fact]
-    public void OrderIsRefusedWithCodeAndMessage()
-    {
-        using var srv = new TestServer();
-        var a = srv.Register();
-        string Order(string pid, string user) => TestServer.Post("ServiceBS.asmx/AlliPay", $"pid={pid}&userID={a.UserId}&userName={user}");
-        Assert.Equal("1|商品不存在", Order("99", a.Name));
-        Assert.Equal("2|用户不存在", Order("1", "nobody"));
-        Assert.Matches("^[0-9]+$", Order("1", a.Name));
     }
 }

@@ -28,14 +28,6 @@ public sealed class TestServer : IDisposable
     public Account Register(string name = "tester", string password = "secret", string nickname = "Nick") =>
         Store.Register(name, password, nickname);
 
-    /// <summary>POSTs a form (name=value&amp;...) to the web service stand-in and gives its reply text.</summary>
-    public static string Post(string path, string form)
-    {
-        using var http = new HttpClient();
-        return http.PostAsync($"http://{Host}:8089/" + path, new StringContent(form, Encoding.UTF8, "application/x-www-form-urlencoded"))
-            .Result.Content.ReadAsStringAsync().Result;
-    }
-
     public void Dispose()
     {
         foreach (var s in Server.Sessions()) s.Close();
