@@ -551,6 +551,7 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 			GameUI.Label_WinningScore.gameObject.SetActive(false);
 			ClearList ();
 			GlobalClass.UserInfo.str_Game_lastTodayScore = "0";
+			StopCoroutine("UpdateCurrentToday_TotalScore");
 			UpdateLastScore ();
 			// isNewbie is cleared before the call below, so AddLine skips its tutorial branch.
 			GlobalClass.UserInfo.isNewbie = false;

@@ -105,7 +105,7 @@ public class GlobalClass
         public static string str_turnDesData;
         public static string str_VedioReturn;
         public static string[] str_Newbie_102Data;
-        public static string[] str_PropsAmount;
+        public static string[] str_PropsAmount = new string[0];
         public static string[] Str_PropsGroup;
         public static string[] str_PropsId;
         public static string[] str_PropsName;
