@@ -77,19 +77,19 @@ public partial class Server
         OnGame(127, Task);
         OnGame(153, UseProp);
         OnGame(170, (s, a, r) => Ranklist(s, a, Field(r, "TopType")));
-        // 171 {UserID, Type}: a like (1) or an unlike (0) on today's board, three a day, one per player; no answer.
+        // 171 {UserID, Type}: a like (1) or an unlike (0) on today's board, three a day, one per player; answered with 173.
         OnGame(171, (s, a, r) =>
         {
             string type = Field(r, "Type");
             var target = int.TryParse(Field(r, "UserID"), out int uid) ? Store.FindById(uid) : null;
-            if (target == null || (type != "0" && type != "1") || a.GameVotes.Count >= 3 || a.GameVotes.Any(v => v.StartsWith(uid + ","))) return;
+            if (target == null || (type != "0" && type != "1") || a.GameVotes.Count >= 3 || a.GameVotes.Any(v => v.StartsWith(uid + ","))) { Votes(s, a); return; }
             target.GameRollDay();
             target.GameCP += type == "1" ? 10 : -10;
             a.GameVotes.Add(uid + "," + type);
+            Votes(s, a);
         });
         OnGame(172, Prize);
-        // 173: the votes cast today, "userId,type;...".
-        OnGame(173, (s, a, r) => { if (a.GameVotes.Count == 0) s.Send(173); else s.Send(173, string.Join(";", a.GameVotes)); });
+        OnGame(173, (s, a, r) => Votes(s, a));
         OnGame(180, (s, a, r) => { a.Newbie = false; s.Send(180, 0); });
         OnGame(188, (s, a, r) => s.Send(188, Tutorial().Cast<object>().ToArray()));
         // 182 {Index}: ten shared replays from the index, newest first; 183 {VedioID}: one to play.
@@ -244,6 +244,12 @@ public partial class Server
         }
         else result = 1;
         s.Send(153, id == "" ? "0" : id, result);
+    }
+
+    /// <summary>173: the votes cast today, "userId,type;...".</summary>
+    static void Votes(Session s, Account a)
+    {
+        if (a.GameVotes.Count == 0) s.Send(173); else s.Send(173, string.Join(";", a.GameVotes));
     }
 
     /// <summary>170 {TopType}: 1 wealth, 2 today's winnings (with votes), 3 yesterday's (with prizes), 4 slot bonuses, 5 big wins.</summary>
