@@ -53,6 +53,8 @@ public static class HallShop
 
 public partial class Server
 {
+    public int ArenaLevel = 1;                   // the arena's level (the first entry of 174); below it 301 refuses
+
     void OnHall(int id, Action<Session, Account, JsonData> handler) =>
         On(id, (s, r) => { if (s.Account != null) handler(s, s.Account, r); });
 
@@ -63,7 +65,7 @@ public partial class Server
         OnHall(158, (s, a, r) => { if (a.VipDays > 0) s.Send(158, 1, a.VipDays); else s.Send(158, 0); });
         OnHall(160, (s, a, r) => s.Send(160, string.Join(";", HallShop.Vips.Select(v => $"{v.Id},{v.Name},{v.Yuan},{v.Days},{v.Type}")), 0));
         OnHall(162, (s, a, r) => s.Send(162, 0));
-        OnHall(174, (s, a, r) => s.Send(174, $"1,1,0,0,0,1,0,0,{a.BoundPhone},{HallShop.BindReward},0,解绑后再次绑定不再赠送点数,50000,10#20#50"));
+        OnHall(174, (s, a, r) => s.Send(174, $"{ArenaLevel},1,0,0,0,1,0,0,{a.BoundPhone},{HallShop.BindReward},0,解绑后再次绑定不再赠送点数,50000,10#20#50"));
         OnHall(125, (s, a, r) => s.Send(125, string.Join(",", HallShop.SignInPrizes)));
         OnHall(126, (s, a, r) => s.Send(126, a.SignInLast == DateTime.Today ? 1 : 0, a.SignInDaysNow()));
         OnHall(122, SignIn);
@@ -105,7 +107,8 @@ public partial class Server
             s.SendRaw(194, "0%解绑成功");
         });
         OnHall(201, (s, a, r) => s.Send(201, 0));
-        OnHall(301, (s, a, r) => s.Send(301, 0));
+        // 301: "1" while a main game is kept (104), "2" below the arena's level, else "0" (into the arena).
+        OnHall(301, (s, a, r) => s.Send(301, a.GameSaved ? 1 : a.HallLevel < ArenaLevel ? 2 : 0));
     }
 
     /// <summary>122: today's prize for a VIP ("0"), "4" for a non-VIP, "1" when already signed today.</summary>

@@ -118,13 +118,16 @@ public class HallTests
     }
 
     [Fact]
-    public void ArenaRefusedForTheLevelShowsTheLevelTip()
+    public void ArenaIsRefusedBelowItsLevelAndWhileAGameIsKept()
     {
         using var srv = new TestServer();
-        srv.Register();
-        srv.Server.On(301, (s, r) => s.Send(301, 2));
-        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Stone\nwait 0.5\nshow TipsPanel");
-        Assert.Contains("才能进入石头剪刀布", Player.Line(output, "TipsPanel/Label_Tips"));
+        srv.Register().Newbie = false;
+        srv.Server.ArenaLevel = 2;
+        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Stone\nwait 0.5\nshow TipsPanel\nclick HallPanel/Btn_Start\nwait 2\n"
+            + "click GamePanel/Btn_ExitGame\nclick ExitPanel/Btn_KeepExit\nwait 1\nclick HallPanel/Btn_Stone\nwait 0.5\nshow");
+        Assert.Contains("TipsPanel/Label_Tips label=\"您的等级需达到  [000000]2级[-]  才能进入石头剪刀布！\"", output);
+        Assert.StartsWith("scene Hall_Phone", output.Split("end\n")[^2]);
+        Assert.Contains("放弃点数", Player.Line(output, "TipsPanel/Label_Tips"));
     }
 
     [Fact]
