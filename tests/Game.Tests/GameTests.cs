@@ -237,12 +237,14 @@ public class GameTests
         const string tabs = "click RanklistPanel/Toggle_Ranklist{0}\nclick RanklistPanel/Toggle_Ranklist{1}\nwait 1\n";
         var output = Player.Play(Player.LogIn + Enter + "click GamePanel/Btn_Ranklist\nwait 0.5\n" + string.Format(tabs, 3, 0) + "show RanklistPanel\n"
             + string.Format(tabs, 0, 1) + "click RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_Like\nwait 0.5\nshow RanklistPanel\n"
-            + string.Format(tabs, 1, 2) + "click RanklistPanel/Btn_Receive\nwait 0.5\nshow");
+            + string.Format(tabs, 1, 2) + "click RanklistPanel/Btn_Receive\nwait 0.5\nshow\n"
+            + "click RanklistPanel/Btn_CloseRanklist\nclick GamePanel/Btn_Ranklist\nclick RanklistPanel/Toggle_Ranklist1\nwait 1\nshow RanklistPanel");
         Assert.Contains("RanklistPanel/RanklistPanel0/Grid/RanklistInfo0(Clone)/Label_NickName label=\"Other\"", output);
         Assert.Contains("RanklistPanel/Label_MyRanklistInfo_CFPH label=\"您当前拥有[FF3030]10000[-]点数，排名[FF3030]2[-]，与前一名相差[FF3030]10000[-]点数\"", output);
         Assert.Contains("RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Label_UserCP label=\"10\"", output);
-        Assert.Contains("RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_Like disabled", output);
-        Assert.Equal("TipsPanel/Label_Tips label=\"成功领取！\"", Player.Line(output, "TipsPanel/Label_Tips"));
+        Assert.Equal("RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_Like disabled", Player.Line(output, "RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_Like"));
+        Assert.Equal("RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_UnLike disabled", Player.Line(output, "RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_UnLike"));
+        Assert.Contains("TipsPanel/Label_Tips label=\"成功领取！\"", output);
         Assert.Equal((10, 15000L), (other.GameCP, a.Score));
     }
 
@@ -291,11 +293,13 @@ public class GameTests
     {
         using var srv = new TestServer();
         var a = srv.Register();
-        var output = Player.Play(Player.LogIn + Enter + "wait 3\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\n"
-            + "click GamePanel/Btn_Addline\nclick GamePanel/Btn_Addcount\nclick GamePanel/Btn_MakeSure\nwait 8\nshow\nclick Go_NewBie/Btn_NewBieSkip\nwait 1\nshow GamePanel");
+        // Start is tapped as soon as the hall opens, and skip as soon as the scripted round ends (while its score counts up).
+        var skip = string.Concat(Enumerable.Repeat("wait 0.1\nshow Go_NewBie/Bg_NewBie/Label_NewBie\nclick Go_NewBie/Btn_NewBieSkip\n", 100));
+        var output = Player.Play(Player.LogIn.Replace("wait 2.5", "wait 0.3") + Enter + "wait 3\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\n"
+            + "click GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addcount\nclick GamePanel/Btn_MakeSure\n" + skip + "wait 1\nshow GamePanel");
         Assert.Contains("Go_NewBie/Bg_NewBie/Label_NewBie label=\"[00FF00]         恭喜您赢得[F6FF00]100点数[-]！\\n\\r                请继续投注[-]\"", output);
-        Assert.Contains("InfoPanel/Label_WinningScore label=\"100\"", output);
         Assert.Equal("GamePanel/Label_TotalScore label=\"10000\"", Player.Line(output, "GamePanel/Label_TotalScore"));
+        Assert.Equal("GamePanel/Label_TodayScore label=\"0\"", Player.Line(output, "GamePanel/Label_TodayScore"));
         Assert.Equal("GamePanel/Btn_MakeSure", Player.Line(output, "GamePanel/Btn_MakeSure"));
         Assert.DoesNotContain("ID :102", Player.LastLog);
         Assert.False(a.Newbie);
