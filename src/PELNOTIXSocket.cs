@@ -1,5 +1,4 @@
 using System;
-using System.Buffers.Binary;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -111,7 +110,7 @@ public class PELNOTIXSocket
 
             while (count >= 4)
             {
-                int length = BinaryPrimitives.ReadInt32LittleEndian(buffer);
+                int length = BitConverter.ToInt32(buffer, 0);
                 if (length < HeadLength)
                 {
                     error = Error_Socket.PackageError;
@@ -235,9 +234,9 @@ public class PELNOTIXSocket
     {
         int n = data == null ? 0 : data.Length;
         byte[] frame = new byte[HeadLength + n];
-        BinaryPrimitives.WriteInt32LittleEndian(frame.AsSpan(0), HeadLength + n);
-        BinaryPrimitives.WriteInt32LittleEndian(frame.AsSpan(4), type1);
-        BinaryPrimitives.WriteInt32LittleEndian(frame.AsSpan(8), type2);
+        BitConverter.GetBytes(HeadLength + n).CopyTo(frame, 0);
+        BitConverter.GetBytes(type1).CopyTo(frame, 4);
+        BitConverter.GetBytes(type2).CopyTo(frame, 8);
         if (n > 0)
         {
             Buffer.BlockCopy(data, 0, frame, HeadLength, n);
