@@ -1,6 +1,5 @@
-// Stand-in for Unity's built-in components (audio, animation, rendering, particles, physics, camera): they only keep values.
+// Stand-in for Unity's built-in components (audio, animation, rendering, particles, physics, camera): they only keep values (not the clips, curves and colours, which nothing reads).
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -15,40 +14,27 @@ namespace UnityEngine
 
     public class AnimationCurve
     {
-        public float timeStart, valueStart, timeEnd, valueEnd;
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve { timeStart = timeStart, valueStart = valueStart, timeEnd = timeEnd, valueEnd = valueEnd };
-        }
+        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd) { return new AnimationCurve(); }
     }
 
     public class AnimationClip : Object
     {
-        public readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
-        public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
-        {
-            curves[relativePath + "/" + type.Name + "." + propertyName] = curve;
-        }
+        public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { }
     }
 
     public class Animation : Behaviour
     {
-        public readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
-        public string lastPlayed;
-        public bool Play() { lastPlayed = ""; return true; }
-        public bool Play(string animation) { lastPlayed = animation; return true; }
-        public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
+        public bool Play() { return true; }
+        public bool Play(string animation) { return true; }
+        public void AddClip(AnimationClip clip, string newName) { }
     }
 
     public class Material : Object
     {
-        readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public int renderQueue = 2000;
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Color GetColor(string propertyName) { return colors.TryGetValue(propertyName, out Color c) ? c : Color.white; }
-        public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
-        public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
+        public Color color;
+        public void SetColor(string propertyName, Color color) { }
+        public void SetTextureOffset(string propertyName, Vector2 offset) { }
     }
 
     public class Renderer : Component
@@ -56,7 +42,7 @@ namespace UnityEngine
         public bool enabled = true;
         public Material sharedMaterial = new Material();
         Material m_material;
-        public Material material { get { return m_material ?? (m_material = new Material()); } set { m_material = value; } }
+        public Material material { get { return m_material ?? (m_material = new Material()); } }
     }
 
     public class ParticleEmitter : Component

@@ -19,7 +19,6 @@ namespace UnityEngine
             return null;
         }
         public void StopCoroutine(string methodName) { Scene.StopCoroutines(this, methodName); }
-        public void StopAllCoroutines() { Scene.StopCoroutines(this, null); }
 
         public void Invoke(string methodName, float time) { Scene.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Scene.AddInvoke(this, methodName, time, repeatRate); }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-    public Color color = Color.white;
+    public Color color;
     public int width = 100;
     public Vector2 localSize { get { return new Vector2(width, 100f); } }
 }

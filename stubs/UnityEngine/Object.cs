@@ -46,7 +46,6 @@ namespace UnityEngine
         internal bool isAsset;     // a Resources placeholder (or part of one): not in the scene
         Transform m_transform;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
         internal GameObject(string name, bool asset)
         {
@@ -134,13 +133,8 @@ namespace UnityEngine
         public override string name { get { return go.name; } set { go.name = value; } }
 
         public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public void SendMessage(string methodName) { go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 
-        public AudioSource audio { get { return go.GetComponent<AudioSource>(); } }
         public Renderer renderer { get { return go.GetComponent<Renderer>(); } }
-        public Rigidbody rigidbody { get { return go.GetComponent<Rigidbody>(); } }
     }
 
     public class Behaviour : Component
@@ -194,7 +188,6 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return m_parent == null ? localRotation : m_parent.rotation * localRotation; }
-            set { localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
         }
         public Vector3 localEulerAngles
         {

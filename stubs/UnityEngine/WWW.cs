@@ -22,7 +22,6 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             Task.Run(async () =>
             {
                 try
@@ -42,7 +41,6 @@ namespace UnityEngine
             });
         }
 
-        public string url { get; }
         public bool isDone { get { return done; } }
         public string text { get { return done ? m_text : ""; } }
         public string error { get { return done ? m_error : null; } }
