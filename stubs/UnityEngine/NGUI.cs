@@ -68,7 +68,7 @@ public class UIToggle : MonoBehaviour
     }
 
     // A click: a lone toggle flips, a grouped one is turned on (it runs before the object's scripts and listeners).
-    internal void Click() { if (enabled) value = group == 0 || !value; }
+    internal void Click() { if (enabled) value = group != 0 || !value; }
 }
 
 public class UIInput : MonoBehaviour

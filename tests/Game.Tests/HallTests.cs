@@ -99,11 +99,15 @@ public class HallTests
         using var srv = new TestServer();
         srv.Register();
         var data = Player.NewDataDir();
-        Player.Play(Player.LogIn + "click HallPanel/Btn_SettingHall\nclick SettingPanel/Toggle/Toggle_Music\nclick SettingPanel/Btn_CloseSetting", dataDir: data);
-        var settings = Player.Play(Player.LogIn + "click HallPanel/Btn_SettingHall\nshow SettingPanel", dataDir: data);
-        Assert.Equal("SettingPanel/Toggle/Toggle_Music toggle=True", Player.Line(settings, "SettingPanel/Toggle/Toggle_Music"));
-        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_SettingHall\nclick SettingPanel/Btn_LogOut\nwait 1\nshow", dataDir: data);
-        Assert.StartsWith("scene Login_Phone", output.Split("end\n")[^2]);
+        const string music = "SettingPanel/Toggle/Toggle_Music", sound = "SettingPanel/Toggle/Toggle_Sound";
+        Player.Play(Player.LogIn + $"click HallPanel/Btn_SettingHall\nclick {music}\nclick {sound}\nclick SettingPanel/Btn_CloseSetting", dataDir: data);
+        var settings = Player.Play(Player.LogIn + $"click HallPanel/Btn_SettingHall\nshow SettingPanel\nclick {music}\nclick {sound}\nclick SettingPanel/Btn_CloseSetting", dataDir: data);
+        Assert.Equal(music + " toggle=True", Player.Line(settings, music));
+        Assert.Equal(sound + " toggle=True", Player.Line(settings, sound));
+        var blocks = Player.Play(Player.LogIn + "click HallPanel/Btn_SettingHall\nshow SettingPanel\nclick SettingPanel/Btn_LogOut\nwait 1\nshow", dataDir: data).Split("end\n");
+        Assert.Equal(music + " toggle=False", Player.Line(blocks[0], music));
+        Assert.Equal(sound + " toggle=False", Player.Line(blocks[0], sound));
+        Assert.StartsWith("scene Login_Phone", blocks[^2]);
     }
 
     [Fact]
