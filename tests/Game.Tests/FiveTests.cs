@@ -66,14 +66,15 @@ public class FiveTests
     }
 
     [Fact]
-    public async Task ArenaOpensFromTheHallAndTellsOfALoginElsewhere()
+    public void ArenaOpensFromTheHallAndTellsOfALoginElsewhere()
     {
         using var srv = new TestServer();
         var a = srv.Register();
-        var kick = Task.Run(async () => { await Task.Delay(7000); new Client(a).Dispose(); });
-        var output = Player.Play(Player.LogIn + "click HallPanel/Btn_Stone\nwait 1\nshow\nwait 4\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel");
-        await kick;
-        var blocks = output.Split("end\n");
+        var play = Task.Run(() => Player.Play(Player.LogIn + "click HallPanel/Btn_Stone\nwait 1\nshow\nwait 8\nshow TipsPanel\nclick TipsPanel/Btn_TipsSure\nwait 1\nshow LoginPanel"));
+        SpinWait.SpinUntil(() => a.Online != null, 20000);
+        Thread.Sleep(6000);
+        new Client(a).Dispose();
+        var blocks = play.Result.Split("end\n");
         Assert.StartsWith("scene Stone_Phone", blocks[0]);
         Assert.Contains("本账号已在其他地方登录", blocks[1]);
         Assert.StartsWith("scene Login_Phone", blocks[2]);

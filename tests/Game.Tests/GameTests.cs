@@ -177,15 +177,16 @@ public class GameTests
     {
         using var srv = new TestServer();
         var a = srv.Register();
-        // Start is tapped as soon as the hall opens, and skip as soon as the scripted round ends (while its score counts up).
-        var skip = string.Concat(Enumerable.Repeat("wait 0.1\nshow Go_NewBie/Bg_NewBie/Label_NewBie\nclick Go_NewBie/Btn_NewBieSkip\n", 100));
-        var output = Player.Play(Player.LogIn.Replace("wait 2.5", "wait 0.3") + Enter + "wait 3\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\n"
-            + "click GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addcount\nclick GamePanel/Btn_MakeSure\n" + skip + "wait 1\nshow GamePanel");
-        Assert.Contains("Go_NewBie/Bg_NewBie/Label_NewBie label=\"[00FF00]         恭喜您赢得[F6FF00]100点数[-]！\\n\\r                请继续投注[-]\"", output);
+        var output = Player.Play(Player.LogIn + Enter + "wait 3\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\nclick GamePanel/Btn_Addline\n"
+            + "click GamePanel/Btn_Addline\nclick GamePanel/Btn_Addcount\nclick GamePanel/Btn_MakeSure\nwait 20\nshow\nclick Go_NewBie/Btn_NewBieSkip\nwait 1\nshow GamePanel");
+        var round = output.Split("end\n")[^3];
+        Assert.Equal("Go_NewBie/Bg_NewBie/Label_NewBie label=\"[00FF00]         恭喜您赢得[F6FF00]100点数[-]！\\n\\r                请继续投注[-]\"", Player.Line(round, "Go_NewBie/Bg_NewBie/Label_NewBie"));
+        Assert.Equal("GamePanel/Label_TodayScore label=\"100\"", Player.Line(round, "GamePanel/Label_TodayScore"));
         Assert.Equal("GamePanel/Label_TotalScore label=\"10000\"", Player.Line(output, "GamePanel/Label_TotalScore"));
         Assert.Equal("GamePanel/Label_TodayScore label=\"0\"", Player.Line(output, "GamePanel/Label_TodayScore"));
         Assert.Equal("GamePanel/Btn_MakeSure", Player.Line(output, "GamePanel/Btn_MakeSure"));
         Assert.DoesNotContain("ID :102", Player.LastLog);
+        Assert.Contains("ID :180", Player.LastLog);
         Assert.False(a.Newbie);
         Assert.Equal(10000, a.Score);
     }
