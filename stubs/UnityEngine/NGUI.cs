@@ -60,10 +60,10 @@ public class UIToggle : MonoBehaviour
         set
         {
             mValue = value;
-            if (!value || group == 0) return;
+            if (!value || group == 0 || gameObject.isAsset) return;
             foreach (GameObject o in Scene.objects)
                 foreach (Component c in o.components)
-                    if (c is UIToggle t && t != this && t.group == group && !gameObject.isAsset) t.mValue = false;
+                    if (c is UIToggle t && t != this && t.group == group) t.mValue = false;
         }
     }
 

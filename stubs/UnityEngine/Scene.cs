@@ -471,7 +471,7 @@ namespace UnityEngine
                 if (c is UIButton button && !button.isEnabled) return false;
                 if (c is Collider col && !col.enabled) return false;
             }
-            foreach (Component c in go.components.ToArray())
+            foreach (Component c in go.components)
                 if (c is UIToggle toggle) toggle.Click();
             SendMessage(go, "OnClick", null, false);
             return true;
