@@ -22,6 +22,8 @@ public class PluginsSDK
 		// The Java side receives "<event id>#<param>", e.g. "2001#5" for StartLevel("5"); params
 		// containing '#' add extra fields.
 		jo.Call ("executePulginsEvent", eventID.GetHashCode () + "#" + param);
+		jo.Dispose ();
+		jc.Dispose ();
 	}
 
 	/// <summary>
@@ -33,6 +35,8 @@ public class PluginsSDK
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		Debug.Log ("### Unity param:" + eventID.GetHashCode().ToString() + "#" + param);
 		jo.Call ("executePulginsEvent", eventID.GetHashCode () + "#" + param);
+		jo.Dispose ();
+		jc.Dispose ();
 	}
 
     public static void SendPayInfo(string _str_PayInfo)

@@ -227,6 +227,7 @@ public class loginPanelController_Phone : MonoBehaviour
 
         if (getData.error != null)
         {
+            yield return new WaitForSeconds(3);
             StartCoroutine("get360Data", _data);
 
         }
@@ -1074,6 +1075,7 @@ public class loginPanelController_Phone : MonoBehaviour
         if (this.TipsUI.Label_Tips.text == "正在加载中...")
         {
             this.TipsUI.Label_Tips.text = "对不起，注册失败";
+            yield return new WaitForSeconds(2);
             this.TipsUI.Go_TipsPanel.SetActive(false);
         }
 }

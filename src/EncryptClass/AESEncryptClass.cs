@@ -19,13 +19,18 @@ namespace EncryptClass
 
             RijndaelManaged rDel = new RijndaelManaged();
             rDel.Key = keyArray;
-            rDel.Mode = CipherMode.ECB;
+            rDel.Mode = CipherMode.CBC;
             rDel.Padding = PaddingMode.PKCS7;
+            rDel.GenerateIV();
 
             ICryptoTransform cTransform = rDel.CreateEncryptor();
             byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
 
-            return Convert.ToBase64String(resultArray, 0, resultArray.Length);
+            //随机IV放在密文前面
+            byte[] ivAndResult = new byte[rDel.IV.Length + resultArray.Length];
+            rDel.IV.CopyTo(ivAndResult, 0);
+            resultArray.CopyTo(ivAndResult, rDel.IV.Length);
+            return Convert.ToBase64String(ivAndResult, 0, ivAndResult.Length);
         }
 
         /// <summary>
@@ -46,11 +51,14 @@ namespace EncryptClass
 
             RijndaelManaged rDel = new RijndaelManaged();
             rDel.Key = keyArray;
-            rDel.Mode = CipherMode.ECB;
+            rDel.Mode = CipherMode.CBC;
             rDel.Padding = PaddingMode.PKCS7;
+            byte[] iv = new byte[rDel.BlockSize / 8];
+            Array.Copy(toEncryptArray, iv, iv.Length);
+            rDel.IV = iv;
 
             ICryptoTransform cTransform = rDel.CreateDecryptor();
-            byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+            byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, iv.Length, toEncryptArray.Length - iv.Length);
 
             return UTF8Encoding.UTF8.GetString(resultArray);
         }

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         protected readonly string className;
         internal AndroidJavaObject(string className) { this.className = className; }
@@ -16,6 +16,8 @@ namespace UnityEngine
             if (methodName == "executePulginsEvent" && args.Length == 1) Phone.Execute(Convert.ToString(args[0]));
             else Debug.Log("Java " + className + "." + methodName + " (not handled)");
         }
+
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

@@ -51,6 +51,10 @@ public class LoginTests
         var output = Player.Play("wait 1.5\n" + string.Format(register, "alice", "Alice") + "wait 4\nshow HallPanel");
         Assert.Contains("scene Hall_Phone", output);
         Assert.Equal("Alice", srv.Store.Find("alice").Nickname);
+        // No answer from the web service: after ten seconds the failure is shown (not hidden in the same frame).
+        var unanswered = Player.Play("wait 9\n" + string.Format(register, "bob", "Bob") + "wait 5\n"
+            + string.Concat(Enumerable.Repeat("wait 0.5\nshow TipsPanel\n", 20)), $"--web {TestServer.Host}:9");
+        Assert.Contains("label=\"对不起，注册失败\"", unanswered);
     }
 
     [Fact]
