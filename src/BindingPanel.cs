@@ -173,9 +173,9 @@ public class BindingPanel : MonoBehaviour {
                     // adds another timer.
                     StartCoroutine("CloseTipsPanel");
 
-                    // Status "0" means success. This branch covers 191 to 194; a successful 192
-                    // also runs the 192 branch below.
-                    if (dataObj.MainID.ToString() != "195" && str_Datas[0] == "0")//绑定解绑用 
+                    // Status "0" means success. This branch covers the code checks 192 and 194 (a
+                    // sent code binds nothing yet); a successful 192 also runs the 192 branch below.
+                    if ((dataObj.MainID.ToString() == "192" || dataObj.MainID.ToString() == "194") && str_Datas[0] == "0")//绑定解绑用 
                     {
                         // After a successful unbind (194) the input is cleared first, so the
                         // assignment below stores an empty number and UpdateInfo then shows the

@@ -975,6 +975,8 @@ public class FivePanelController_Phone : MonoBehaviour
         // the list, and the UI changes happen here on the main thread.
         if (serverMsg.Count > 0 && serverMsg[0] != null)//serverMsg方法准备完毕，刷新UI显示
         {
+            try
+            {
             switch (serverMsg[0].str_Param[0])
             {
                 #region 113
@@ -1034,8 +1036,7 @@ public class FivePanelController_Phone : MonoBehaviour
                             {
                                 string[] _strProps = serverMsg[0].str_Param[2].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                                 GlobalClass.GameClass.str_PropsAmount = new string[_strProps.Length];
-                                // The incoming ID array was created with two entries in the "150"
-                                // handler, so more than two entries here throws.
+                                GlobalClass.GameClass.str_PropsId = new string[_strProps.Length];
                                 for (int i = 0; i < _strProps.Length; i++)
                                 {
                                     string[] _str = _strProps[i].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -1501,9 +1502,12 @@ public class FivePanelController_Phone : MonoBehaviour
                         Debug.Log("Default case__" + serverMsg[0].str_Param[0]);
                         break;
             }
-            // Dequeued only when the switch completes. A parse exception in a handler skips this
-            // line, so the same message is tried again next frame.
+            }
+            finally
+            {
+            // Dequeued even when a handler throws, so one bad message does not block the ones after it.
             serverMsg.Remove(serverMsg[0]);
+            }
         }
         #endregion
         #region 跑马灯

@@ -775,10 +775,11 @@ public partial class GamePanelController_Phone : MonoBehaviour
 	{
 		TipsUI.Go_TipsPanel.SetActive(true);
 		PayPanel.PayUI.Go_PayPanel.SetActive(false);
-		// With the confirm button hidden, the tip closes only by the timer. A second call starts a
-		// second timer, and the earlier timer closes the tip early.
+		// With the confirm button hidden, the tip closes only by the timer. A second call restarts
+		// the timer, so each error is shown for its full 3 seconds.
 		TipsUI.Btn_TipsSure.SetActive(false);
 		TipsUI.Label_Tips.text = str;
+		StopCoroutine("CloseTips");
 		StartCoroutine("CloseTips");
 	}
 

@@ -74,7 +74,7 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 				// Ranks are compared as text, and only "1", "2" and "3" get the highlight.
 				if(GlobalClass.Ranklist.str_Ranklist[i] == "1" || GlobalClass.Ranklist.str_Ranklist[i] == "2" || GlobalClass.Ranklist.str_Ranklist[i] =="3" )
 				{
-					rankLabel.color = new Color(255f,216f,0f);
+					rankLabel.color = new Color(1f,216f/255f,0f);
 					rankLabel.fontStyle = FontStyle.Bold;
 				}
 			}
@@ -190,9 +190,9 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 		}else if(index == 2)//昨日贡榜
 		{
 			// On yesterday's board the fields swap roles: MyLessCount holds yesterday's winnings
-			// and MyCP holds the reward. A rank from 1 to 20 with a nonzero reward enables the
+			// and MyCP holds the reward. A rank from 1 to 100 is shown; a nonzero reward enables the
 			// claim button only while isReceive is true.
-			if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) >= 1 && int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) <= 20)
+			if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) >= 1 && int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) <= 100)
 			{
 				if(int.Parse(GlobalClass.Ranklist.str_Ranklist_MyCP) != 0)
 				{
@@ -380,6 +380,7 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 				{
 					string[] propsStr = strArray[2].Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
 					GlobalClass.GameClass.str_PropsAmount = new string[propsStr.Length];
+					GlobalClass.GameClass.str_PropsId = new string[propsStr.Length];
 					for(int i = 0; i<propsStr.Length;i++)
 					{
 						//得到道具的id和数量并分别赋值给str_PropsId和str_PropsAmount

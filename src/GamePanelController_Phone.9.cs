@@ -390,6 +390,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
 			// Resetting the timer starts a full 8 s display and makes the first pass run the
 			// trusteeship check at the top of ShowTip again.
 			gameClass.f_publicTime = 0f;
+			StopCoroutine("ShowTip");
 			StartCoroutine("ShowTip");
 		}
 	}

@@ -1182,6 +1182,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 			hallClass.str_errorCause = "7";
 			hallClass.isshowTip = true;
 			hallClass.f_publicTime = 0;
+			StopCoroutine("ShowTip");
 			StartCoroutine("ShowTip");
 		}
 	}
@@ -1512,7 +1513,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 					StopCoroutine("ShowTip");
 				}
 			}
-			else{
+			else if(hallClass.str_errorCause != "4" && hallClass.str_errorCause != "7"){
 				if(hallClass.f_publicTime > 3){
 					TipsUI.Go_TipsPanel.SetActive(false);
 					hallClass.isshowTip = false;
@@ -1704,10 +1705,10 @@ public class HallPanelController_Phone : MonoBehaviour {
 					GlobalClass.GameClass.str_PropsAmount[1] = "0";
 				}
 				else{
-					// Each entry is "id,count". str_PropsId is reused from earlier replies, which
-					// allocate it with two slots.
+					// Each entry is "id,count".
 					string[] _array = _str_returnData[2].Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
 					GlobalClass.GameClass.str_PropsAmount = new string [_array.Length];
+					GlobalClass.GameClass.str_PropsId = new string [_array.Length];
 					for(int i = 0; i < _array.Length; i++){
 						string[] array_1 = _array[i].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
 						GlobalClass.GameClass.str_PropsId[i] = array_1[0];

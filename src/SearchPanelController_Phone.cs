@@ -264,8 +264,9 @@ public class SearchPanelController_Phone : MonoBehaviour {
 	//控制开始事件
 	private void OnBeginPress()
 	{
-		// Hiding the button blocks a second tap while the result is pending.
+		// Hiding the button and ending the key listening block a second tap or Enter while the result is pending.
 		SearchUI.Btn_BeginSearch .SetActive (false);
+		searchClass.isbeginListen = false;
 		//圆珠停止转动
 		foreach(Transform temp in searchClass.Go_Jewel_Objs .transform)
 		{

@@ -163,7 +163,7 @@ public partial class Server
         s.Send(177, 0, id, 0, -1);
     }
 
-    /// <summary>191 / 193: a code is sent to the phone (the stand-in's code is fixed); success is answered with 195, as BindingPanel needs.</summary>
+    /// <summary>191 / 193: a code is sent to the phone (the stand-in's code is fixed); success is answered, then 195 starts the resend countdown.</summary>
     static void SendBindCode(Session s, Account a, string phone, int id)
     {
         if (id == 191 && a.BoundPhone != "0") { s.SendRaw(191, "1%您已绑定手机"); return; }
@@ -172,6 +172,7 @@ public partial class Server
         a.BindPhonePending = phone;
         a.BindCodePending = HallShop.SmsCode;
         Console.Error.WriteLine($"sms to {phone}: {HallShop.SmsCode}");
+        s.SendRaw(id, "0%验证码已发送");
         s.SendRaw(195, "0%验证码已发送");
     }
 }

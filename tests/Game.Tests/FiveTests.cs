@@ -24,6 +24,11 @@ public class FiveTests
         Assert.Contains("BtnBeginPanel/Sprite_win", search);
         Assert.StartsWith("scene Hall_Phone", output[output.LastIndexOf("scene ")..]);
         Assert.Null(a.SearchDragonOptions);
+        int draws = 0;
+        srv.Server.On(103, (s, r) => Interlocked.Increment(ref draws));
+        a.SearchDragonOptions = new[] { "500", "1000", "2000", "5000", "10000" };
+        Player.Play(Player.LogIn + "click HallPanel/Btn_Start\nwait 1.5\nclick BtnBeginPanel/Btn_BeginSearch\nkey Return\nwait 2");
+        Assert.Equal(1, draws);
     }
 
     [Fact]
@@ -49,6 +54,10 @@ public class FiveTests
             Assert.Contains("###str____175%0%0", Player.LastLog);
             Assert.Equal(10000 - 5 * 100 + win + 5000, a.Score);
             Assert.Contains($"label=\"{a.Score}\"", Player.Line(output, "HallPanel/Label_UserScore"));
+            // A 113 without its score fails in its handler; the message after it is still handled.
+            srv.Server.On(175, (s, r) => { s.Send(113); s.Send(10002); });
+            output = Player.Play(Player.LogIn + "click HallPanel/Btn_Five\nwait 8\nshow TipsPanel");
+            Assert.Contains("本账号已在其他地方登录", Player.Line(output, "TipsPanel/Label_Tips"));
         }
         finally { (Server.FiveBetSeconds, Server.FiveDrawSeconds) = (10, 6); }
     }

@@ -30,6 +30,8 @@ public class GameTests
         Assert.Equal("GamePanel/Label_TotalScore label=\"10000\"", Player.Line(output, "GamePanel/Label_TotalScore"));
         Assert.Equal("GamePanel/Label_Count/Label_Count label=\"20\"", Player.Line(output, "GamePanel/Label_Count/Label_Count"));
         Assert.False(a.GameSaved);
+        srv.Server.On(100, (s, r) => { });
+        Assert.Contains("TipsPanel/Label_Tips label=\"正在加载中…\"", Player.Play(Player.LogIn + "click HallPanel/Btn_Start\nwait 8\nshow TipsPanel"));
     }
 
     [Fact]
@@ -85,6 +87,7 @@ public class GameTests
         var a = PastTutorial(srv);
         a.PropLoudspeaker = 1;
         a.PropLucky = 1;
+        srv.Server.On(151, (s, r) => s.Send(151, $"1,{a.PropLoudspeaker};2,{a.PropLucky};3,4"));
         var output = Player.Play(Player.LogIn + Enter + "click GamePanel/Btn_LoudSpeaker\ntype InfoPanel/Props_LoudSpeaker/Input_LoudSpeaker hello all\n"
             + "click InfoPanel/Props_LoudSpeaker/Btn_LoudSpeakerSure\nwait 1\nshow\nwait 2\nclick GamePanel/Btn_Lucky\nclick InfoPanel/Props_Lucky/Btn_LuckySure\nwait 1\nshow");
         Assert.Contains("TipsPanel/Label_Tips label=\"使用道具成功！\"", output);
@@ -130,6 +133,10 @@ public class GameTests
         Assert.Equal("RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_UnLike disabled", Player.Line(output, "RanklistPanel/RanklistPanel1/Grid/RanklistInfo1(Clone)/Btn_UnLike"));
         Assert.Contains("TipsPanel/Label_Tips label=\"成功领取！\"", output);
         Assert.Equal((10, 15000L), (other.GameCP, a.Score));
+        // Rank 21 of yesterday's board: in the top 100, with no prize.
+        for (int i = 0; i < 20; i++) srv.Register("y" + i, "x", "Y" + i).GameYesterday = 1000;
+        output = Player.Play(Player.LogIn + Enter + "click GamePanel/Btn_Ranklist\nwait 0.5\n" + string.Format(tabs, 1, 2) + "show RanklistPanel");
+        Assert.Equal("RanklistPanel/Label_MyRanklistInfo_ZRXYX label=\"您昨日累计中奖[FF3030]500[-]点数，排名[FF3030]21[-]\"", Player.Line(output, "RanklistPanel/Label_MyRanklistInfo_ZRXYX"));
     }
 
     [Fact]
