@@ -15,7 +15,7 @@ static class Program
 
     static int Main(string[] args)
     {
-        var o = new Dictionary<string, string>
+        var options = new Dictionary<string, string>
         {
             ["server"] = "127.0.0.1", ["web"] = "127.0.0.1:8089", ["data"] = ".",
             ["platform"] = "Default", ["pay"] = "Pay_Alipay", ["game"] = "Game_BSFB",
@@ -24,15 +24,15 @@ static class Program
         for (int i = 0; i < args.Length; i += 2)
         {
             string key = args[i].TrimStart('-');
-            if (!args[i].StartsWith("--") || !o.ContainsKey(key) || i + 1 == args.Length)
+            if (!args[i].StartsWith("--") || !options.ContainsKey(key) || i + 1 == args.Length)
             {
                 Console.Error.WriteLine("bad option " + args[i]);
                 return 2;
             }
-            o[key] = args[i + 1];
+            options[key] = args[i + 1];
         }
 
-        Engine.PlayerPrefsPath = Path.Combine(Directory.CreateDirectory(o["data"]).FullName, "PlayerPrefs.json");
+        Engine.PlayerPrefsPath = Path.Combine(Directory.CreateDirectory(options["data"]).FullName, "PlayerPrefs.json");
         Engine.SceneBuilder = BuildScene;
         Engine.PrefabScripts = PrefabScripts;
 
@@ -40,16 +40,16 @@ static class Program
         GameObject boot = new GameObject("ServerClass");
         boot.SetActive(false);
         ServerClass server = boot.AddComponent<ServerClass>();
-        server.platformLoginID = Enum.Parse<ServerClass.PlatformLoginID>(o["platform"]);
-        server.payTypeID = Enum.Parse<ServerClass.PayTypeID>(o["pay"]);
-        server.gameType = Enum.Parse<ServerClass.GameType>(o["game"]);
-        server.gameSpeed = Enum.Parse<ServerClass.GameSpeed>(o["speed"]);
-        server.servername = Enum.Parse<ServerClass.ServerName>(o["servername"]);
-        server.str_versionNo = o["version"];
+        server.platformLoginID = Enum.Parse<ServerClass.PlatformLoginID>(options["platform"]);
+        server.payTypeID = Enum.Parse<ServerClass.PayTypeID>(options["pay"]);
+        server.gameType = Enum.Parse<ServerClass.GameType>(options["game"]);
+        server.gameSpeed = Enum.Parse<ServerClass.GameSpeed>(options["speed"]);
+        server.servername = Enum.Parse<ServerClass.ServerName>(options["servername"]);
+        server.str_versionNo = options["version"];
         boot.SetActive(true);
-        ServerClass.str_ServerName = o["server"];
-        GlobalClass.ServerInfo.str_serverName = o["server"];
-        ServerClass.str_WebName = o["web"];
+        ServerClass.str_ServerName = options["server"];
+        GlobalClass.ServerInfo.str_serverName = options["server"];
+        ServerClass.str_WebName = options["web"];
         new GameObject("UmengManager").AddComponent<UmengManager>();
         Group(3, false, (GameObject)Resources.Load("GlobalPanelPrefabs/PropsPanel"), "Toggle_GameScore", "Toggle_GameVIP", "Toggle_GameProps", "Toggle_MyProps");
         Application.LoadLevel("Login_Phone");
@@ -88,10 +88,10 @@ static class Program
     static double Run(string command)
     {
         Console.Error.WriteLine("> " + command);
-        string[] p = command.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-        if (p.Length == 0) return 0;
-        string rest = p.Length > 1 ? p[1] : "";
-        switch (p[0])
+        string[] parts = command.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0) return 0;
+        string rest = parts.Length > 1 ? parts[1] : "";
+        switch (parts[0])
         {
             case "click":
                 GameObject target = Engine.FindPath(rest);
@@ -124,7 +124,7 @@ static class Program
                 Engine.Quit();
                 break;
             default:
-                Console.Error.WriteLine("unknown command " + p[0]);
+                Console.Error.WriteLine("unknown command " + parts[0]);
                 break;
         }
         return 0;

@@ -3,7 +3,7 @@ using GameServer;
 
 namespace Game.Tests;
 
-/// <summary>The dragon search (J22), the Five table (J23) and the arena entry (J24).</summary>
+/// <summary>The dragon search, the Five table and the arena entry.</summary>
 public class FiveTests
 {
     [Fact]

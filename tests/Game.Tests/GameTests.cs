@@ -18,7 +18,7 @@ public class GameTests
     const string Enter = "click HallPanel/Btn_Start\nwait 2\n";
 
     [Fact]
-    public void J12_EnteringFromTheHallOpensTheKeptGameAtItsLevel()
+    public void EnteringFromTheHallOpensTheKeptGameAtItsLevel()
     {
         using var srv = new TestServer();
         var a = PastTutorial(srv, level: 1);
@@ -35,7 +35,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J13_RoundWithFourLinesOfFortyShowsTheWinAndTheNewTotalWhichTheHallShowsToo()
+    public void RoundWithFourLinesOfFortyShowsTheWinAndTheNewTotalWhichTheHallShowsToo()
     {
         using var srv = new TestServer();
         var a = PastTutorial(srv, bet: 160, want: b => b.Win > 0 && b.Turns.Count == 1 && b.DiggerAt == null);
@@ -63,7 +63,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J14_AutoPlaySpinsByItselfUntilCancelled()
+    public void AutoPlaySpinsByItselfUntilCancelled()
     {
         using var srv = new TestServer();
         var a = PastTutorial(srv, want: b => b.Turns.Count < 2 && b.DiggerAt == null, rounds: 8);
@@ -81,7 +81,7 @@ public class GameTests
     static int CountOf(string text, string part) => (text.Length - text.Replace(part, "").Length) / part.Length;
 
     [Fact]
-    public void J15_LoudspeakerScrollsItsMessageAndLuckyCharmIsUsed()
+    public void LoudspeakerScrollsItsMessageAndLuckyCharmIsUsed()
     {
         using var srv = new TestServer();
         var a = PastTutorial(srv);
@@ -98,7 +98,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J16_FreePointsAreShownAndClaimed()
+    public void FreePointsAreShownAndClaimed()
     {
         using var srv = new TestServer();
         var a = PastTutorial(srv);
@@ -113,7 +113,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J17_RanklistBoardsAVoteAndYesterdaysPrize()
+    public void RanklistBoardsAVoteAndYesterdaysPrize()
     {
         using var srv = new TestServer();
         var a = PastTutorial(srv);
@@ -140,7 +140,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J18_SavedReplayPlaysIsSharedPlaysFromThePublicListAndIsDeleted()
+    public void SavedReplayPlaysIsSharedPlaysFromThePublicListAndIsDeleted()
     {
         using var srv = new TestServer();
         var thresholds = new Dictionary<int, int> { [1] = 12, [2] = 10, [3] = 9, [4] = 8, [5] = 6 };
@@ -165,7 +165,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J19_HelpPagesAndSlotHelpOpenAndClose()
+    public void HelpPagesAndSlotHelpOpenAndClose()
     {
         using var srv = new TestServer();
         PastTutorial(srv);
@@ -180,7 +180,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J20_TutorialPlaysItsScriptedRoundAndSkippingGivesTheRealScoreBack()
+    public void TutorialPlaysItsScriptedRoundAndSkippingGivesTheRealScoreBack()
     {
         using var srv = new TestServer();
         var a = srv.Register();
@@ -199,7 +199,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J21_LeavingKeepsGivesUpOrGoesBackAfterClearing()
+    public void LeavingKeepsGivesUpOrGoesBackAfterClearing()
     {
         using var srv = new TestServer();
         var a = PastTutorial(srv, level: 2, bet: 80, want: b => b.DiggerAt != null && b.Turns.Count < 2);

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Game.Tests;
 
-/// <summary>The hall: its information, sign-in, activities and bulletins, shop, paying, settings, binding and the ways into Five and the arena (J4-J10, J23/J24 entry).</summary>
+/// <summary>The hall: its information, sign-in, activities and bulletins, shop, paying, settings, binding and the ways into Five and the arena.</summary>
 public class HallTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 namespace Game.Tests;
 
-/// <summary>The start, login, register, quitting and losing the session (J1, J2, J3, J25, J26).</summary>
+/// <summary>The start, login, register, quitting and losing the session.</summary>
 public class LoginTests
 {
     [Fact]

@@ -1,9 +1,9 @@
 namespace Game.Tests;
 
-/// <summary>The other login routes (J11 guest, J27 platform sign-ins and the 360 play-time notice).</summary>
+/// <summary>The other login routes: the guest, the platform sign-ins and the 360 play-time notice.</summary>
 public class PlatformTests
 {
-    // J11: a guest (Midas build, guest button tapped before the sign-in buttons take over) becomes a full account
+    // A guest (Midas build, guest button tapped before the sign-in buttons take over) becomes a full account
     // in the hall's AnonymousPanel (not with two different passwords, nor with a taken account), then logs in with it.
     [Fact]
     public void GuestBecomesFullAccountAndLogsIn()
@@ -48,7 +48,7 @@ public class PlatformTests
         Assert.Equal("HallPanel/Label_UserAccount label=\"Jade\"", Player.Line(output, "HallPanel/Label_UserAccount"));
     }
 
-    // J27 HeGame: the SDK answers, the web service's HeGameLogin names the account, the game logs in.
+    // HeGame: the SDK answers, the web service's HeGameLogin names the account, the game logs in.
     [Fact]
     public void HeGameSignIn()
     {
@@ -57,7 +57,7 @@ public class PlatformTests
         Assert.Equal(Signed(srv, "hg"), Player.Line(output, "HallPanel/Label_UserAccount"));
     }
 
-    // J27 QQ through Midas (WeChat is the same path with loginType 2).
+    // QQ through Midas (WeChat is the same path with loginType 2).
     [Fact]
     public void QQSignInThroughMidas()
     {
@@ -66,7 +66,7 @@ public class PlatformTests
         Assert.Equal(Signed(srv, "qq"), Player.Line(output, "HallPanel/Label_UserAccount"));
     }
 
-    // J27 Baidu: the SDK names the account, the game server makes it on the first login.
+    // Baidu: the SDK names the account, the game server makes it on the first login.
     [Fact]
     public void BaiduSignIn()
     {
@@ -75,7 +75,7 @@ public class PlatformTests
         Assert.Equal(Signed(srv, "bd"), Player.Line(output, "HallPanel/Label_UserAccount"));
     }
 
-    // J27 360 play-time notice: a remembered account on the SX360 build enters the hall; 162 starts the play-time
+    // 360 play-time notice: a remembered account on the SX360 build enters the hall; 162 starts the play-time
     // watch, which asks the SDK (4002) and takes the level it answers. (The 360 sign-in itself needs openapi.360.cn.)
     [Fact]
     public void PlayTimeNoticeOn360()
