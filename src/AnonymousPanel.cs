@@ -22,9 +22,9 @@ public class AnonymousPanel : MonoBehaviour {
         AnonymousUI.Input_ConfirmPassword = AnonymousUI.Go_AnonymousPanel.transform.Find("Input_ConfirmPassword").GetComponent<UIInput>();
 
         // Assigning onClick replaces any earlier handler on the button instead of adding to it.
-        UIEventListener.Get(AnonymousUI.Btn_AnonymousComplete.gameObject).onClick = OnBtn_AnonymousCompleteClick;
-        UIEventListener.Get(AnonymousUI.Btn_Reset.gameObject).onClick = OnBtn_ResetClick;
-        UIEventListener.Get(AnonymousUI.Btn_CloseAnonymous.gameObject).onClick = OnBtn_CloseAnonymousClick;
+        UIEventListener.Get(AnonymousUI.Btn_AnonymousComplete).onClick = OnBtn_AnonymousCompleteClick;
+        UIEventListener.Get(AnonymousUI.Btn_Reset).onClick = OnBtn_ResetClick;
+        UIEventListener.Get(AnonymousUI.Btn_CloseAnonymous).onClick = OnBtn_CloseAnonymousClick;
     }
 
     /// <summary>

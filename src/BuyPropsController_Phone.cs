@@ -14,7 +14,7 @@ public class BuyPropsController_Phone : MonoBehaviour
 
         GlobalClass.GameClass.int_Accountindex = int_Account;
         GlobalClass.GameClass.double_PropsPrices = double_PropsPrie;
-        GlobalClass.GameClass.str_PropsIDindex = GlobalClass.GameClass.str_listData[i][0];
+        GlobalClass.GameClass.str_PropsIDindex = GlobalClass.GameClass.str_PropsData[i][0];
         GlobalClass.GameClass.isSendBuyPropsInfo = true;
 
     }

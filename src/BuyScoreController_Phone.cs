@@ -10,7 +10,7 @@ public class BuyScoreController_Phone : MonoBehaviour {
     {
         //确定道具编号
         int i = int_index;
-        GlobalClass.GameClass.str_ScoreIDindex = GlobalClass.GameClass.str_listData2[i][0];
+        GlobalClass.GameClass.str_ScoreIDindex = GlobalClass.GameClass.str_ScoreData[i][0];
         GlobalClass.GameClass.str_ScoreIDprices = str_prices;
         GlobalClass.GameClass.str_RealMoney = str_Money;
         GlobalClass.GameClass.isBuyScore = true;

@@ -167,8 +167,7 @@ public class ComClass
 
     public static string GetMac()
     {
-        string mac = string.Empty;
-        return mac;
+        return string.Empty;
     }
 
     public static void LoadUrl(string url)

@@ -344,11 +344,11 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 					GlobalClass.GameClass.str_PropsVIPPrices = new string[GlobalClass.GameClass.Str_PropsGroup.Length];
 					GlobalClass.GameClass.str_PropsType = new string[GlobalClass.GameClass.Str_PropsGroup.Length];
 					GlobalClass.GameClass.str_PropsName = new string[GlobalClass.GameClass.Str_PropsGroup.Length];
-					GlobalClass.GameClass.str_listData = new string[GlobalClass.GameClass.Str_PropsGroup.Length][];
+					GlobalClass.GameClass.str_PropsData = new string[GlobalClass.GameClass.Str_PropsGroup.Length][];
 					GlobalClass.GameClass.str_ScoreId = new string[GlobalClass.GameClass.Str_ScoreGroup.Length];
 					GlobalClass.GameClass.str_ScorePrices = new string[GlobalClass.GameClass.Str_ScoreGroup.Length];
 					GlobalClass.GameClass.str_ScoreName = new string[GlobalClass.GameClass.Str_ScoreGroup.Length];
-					GlobalClass.GameClass.str_listData2 = new string[GlobalClass.GameClass.Str_ScoreGroup.Length][];
+					GlobalClass.GameClass.str_ScoreData = new string[GlobalClass.GameClass.Str_ScoreGroup.Length][];
 					for (int i = 0; i < GlobalClass.GameClass.Str_PropsGroup.Length; i++) 
 					{
 						//先发道具数据否则数据错乱

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 全局数据类 (the game's shared state; members and types as the scripts use them)
+/// 全局数据类 (the game's shared state)
 /// </summary>
 public class GlobalClass
 {
@@ -30,7 +30,7 @@ public class GlobalClass
         public static int int_counter;
         public static int int_GameType;
         public static float f_NetDelayTime;
-        public static System.Timers.Timer Invoke;           //发送超时计时器
+        public static System.Timers.Timer SendTimeoutTimer;           //发送超时计时器
     }
 
     /// <summary>
@@ -117,8 +117,8 @@ public class GlobalClass
         public static string[] str_ScoreName;
         public static string[] str_ScorePrices;
         public static string[] str_ScoreType;
-        public static string[][] str_listData;
-        public static string[][] str_listData2;
+        public static string[][] str_PropsData;
+        public static string[][] str_ScoreData;
         public static bool isBuyScore;
         public static bool isBuyVip;
         public static bool isOpenPay;

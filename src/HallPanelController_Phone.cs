@@ -1668,7 +1668,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 					GlobalClass.GameClass.str_PropsVIPPrices = new string[GlobalClass.GameClass.Str_PropsGroup.Length];
 					GlobalClass.GameClass.str_PropsType = new string [GlobalClass.GameClass.Str_PropsGroup.Length];
 					GlobalClass.GameClass.str_PropsName = new string [GlobalClass.GameClass.Str_PropsGroup.Length];
-					GlobalClass.GameClass.str_listData = new string [GlobalClass.GameClass.Str_PropsGroup.Length][];
+					GlobalClass.GameClass.str_PropsData = new string [GlobalClass.GameClass.Str_PropsGroup.Length][];
 					
 					GlobalClass.GameClass.str_PropsId = new string[2];
 					
@@ -1676,7 +1676,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 					GlobalClass.GameClass.str_ScorePrices = new string [GlobalClass.GameClass.Str_ScoreGroup.Length];
 					GlobalClass.GameClass.str_ScoreName = new string [GlobalClass.GameClass.Str_ScoreGroup.Length];
 					GlobalClass.GameClass.str_ScoreType = new string [GlobalClass.GameClass.Str_ScoreGroup.Length];
-					GlobalClass.GameClass.str_listData2 = new string [GlobalClass.GameClass.Str_ScoreGroup.Length][];
+					GlobalClass.GameClass.str_ScoreData = new string [GlobalClass.GameClass.Str_ScoreGroup.Length][];
 					
 					// Within each prop entry, field 1 is the price and field 4 is the VIP price.
 					// Score entries use field 0 for the ID and field 1 for the price.

@@ -32,35 +32,35 @@ public class JsonEvent
     {
         ServerClass.serverClass.SendXtMessage(string.Empty, msgID, null, string.Empty, null);
     }
-    public void SendJsonMsg(string IDName,string ID, string msgID)
+    public void SendJsonMsg(string key,string value, string msgID)
     {
-        data[IDName] = ID;
+        data[key] = value;
         _bytes = ComClass.StringToByte(data.ToJson());
         ServerClass.serverClass.SendXtMessage(string.Empty, msgID, _bytes, string.Empty, null);
     }
 
-    public void SendJsonMsg(string IDName1, string IDName2, string ID1, string ID2, string msgID)
+    public void SendJsonMsg(string key1, string key2, string value1, string value2, string msgID)
     {
-        data[IDName1] = ID1;
-        data[IDName2] = ID2;
+        data[key1] = value1;
+        data[key2] = value2;
         _bytes = ComClass.StringToByte(data.ToJson());
         ServerClass.serverClass.SendXtMessage(string.Empty, msgID, _bytes, string.Empty, null);
     }
 
-    public void SendJsonMsg(string IDName1,string IDName2,string IDName3, string ID1, string ID2,string ID3, string msgID)
+    public void SendJsonMsg(string key1,string key2,string key3, string value1, string value2,string value3, string msgID)
     {
-        data[IDName1] = ID1;
-        data[IDName2] = ID2;
-        data[IDName3] = ID3;
+        data[key1] = value1;
+        data[key2] = value2;
+        data[key3] = value3;
         _bytes = ComClass.StringToByte(data.ToJson());
         ServerClass.serverClass.SendXtMessage(string.Empty, msgID, _bytes, string.Empty, null);
     }
 
-    public void SendJsonMsg(string[] IDName, string[] ID, string msgID)
+    public void SendJsonMsg(string[] keys, string[] values, string msgID)
     {
-        for (int i = 0; i < IDName.Length; i++)
+        for (int i = 0; i < keys.Length; i++)
         {
-            data[IDName[i]] = ID[i];
+            data[keys[i]] = values[i];
         }
         _bytes = ComClass.StringToByte(data.ToJson());
         ServerClass.serverClass.SendXtMessage(string.Empty, msgID, _bytes, string.Empty, null);

@@ -12,9 +12,9 @@ public class MainCameraScale : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		// Both casts are needed, since integer division would give 1. For example, 1920x1080 gives
+		// The cast is needed, since integer division would give 1. For example, 1920x1080 gives
 		// about 1.78 and takes the first branch.
-		GlobalClass.GameClass.f_screenScale = (float)Screen.width / (float)Screen.height;
+		GlobalClass.GameClass.f_screenScale = (float)Screen.width / Screen.height;
 	}
 
 	// Use this for initialization

@@ -11,7 +11,7 @@ public class MainCameraScale2 : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		GlobalClass.GameClass.f_screenScale = (float)Screen.width / (float)Screen.height;
+		GlobalClass.GameClass.f_screenScale = (float)Screen.width / Screen.height;
 	}
 	
 	// Use this for initialization

@@ -57,13 +57,13 @@ public class MyAnySDK : MonoBehaviour {
 
     public void GetMoneyByTpOrderNo(string Value)
     {
-        // Value is split on '#' with empty entries dropped, so DK[1] is the cash and DK[2] the
+        // Value is split on '#' with empty entries dropped, so fields[1] is the cash and fields[2] the
         // coin amount; fewer than three non-empty fields throws IndexOutOfRangeException and
         // non-numeric fields throw FormatException.
-        string[] DK = Value.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
+        string[] fields = Value.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
         // Cash and coin are forwarded to the analytics pay report, which picks the pay source from
         // the current score ID type.
-        PluginsSDK.Pay(double.Parse(DK[1]), double.Parse(DK[2])); 
+        PluginsSDK.Pay(double.Parse(fields[1]), double.Parse(fields[2])); 
     }
 
 

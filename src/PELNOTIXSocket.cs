@@ -228,15 +228,15 @@ public class PELNOTIXSocket
     }
 
     /// <summary>
-    /// 封包: LE(12+n) | LE(type1) | LE(type2) | data (data 可为 null)
+    /// 封包: LE(12+n) | LE(mainID) | LE(assistantID) | data (data 可为 null)
     /// </summary>
-    public static byte[] PackageMyMessage(int type1, int type2, byte[] data)
+    public static byte[] PackageMyMessage(int mainID, int assistantID, byte[] data)
     {
         int n = data == null ? 0 : data.Length;
         byte[] frame = new byte[HeadLength + n];
         BitConverter.GetBytes(HeadLength + n).CopyTo(frame, 0);
-        BitConverter.GetBytes(type1).CopyTo(frame, 4);
-        BitConverter.GetBytes(type2).CopyTo(frame, 8);
+        BitConverter.GetBytes(mainID).CopyTo(frame, 4);
+        BitConverter.GetBytes(assistantID).CopyTo(frame, 8);
         if (n > 0)
         {
             Buffer.BlockCopy(data, 0, frame, HeadLength, n);

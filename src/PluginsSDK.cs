@@ -10,18 +10,17 @@ public class PluginsSDK
 	/***************发消息给插件***********************/
 	public static void ExecutePluginsEvent(PluginsEvent eventID, string param)
 	{
-		Debug.Log ("### Unity param:" + eventID.GetHashCode().ToString());
+		Debug.Log ("### Unity param:" + (int)eventID);
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		// Enum values are ints, so GetHashCode returns the numeric value; "1001" is PAY_ALIPAY,
-		// whose payload gets "%40" turned back into "@".
-		if (eventID.GetHashCode ().ToString () == "1001")
+		// PAY_ALIPAY's payload gets "%40" turned back into "@".
+		if (eventID == PluginsEvent.PAY_ALIPAY)
 		{
 			param=param.Replace("%40", "@");
 		}
 		// The Java side receives "<event id>#<param>", e.g. "2001#5" for StartLevel("5"); params
 		// containing '#' add extra fields.
-		jo.Call ("executePulginsEvent", eventID.GetHashCode () + "#" + param);
+		jo.Call ("executePulginsEvent", (int)eventID + "#" + param);
 		jo.Dispose ();
 		jc.Dispose ();
 	}
@@ -33,8 +32,8 @@ public class PluginsSDK
 	{
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		Debug.Log ("### Unity param:" + eventID.GetHashCode().ToString() + "#" + param);
-		jo.Call ("executePulginsEvent", eventID.GetHashCode () + "#" + param);
+		Debug.Log ("### Unity param:" + eventID + "#" + param);
+		jo.Call ("executePulginsEvent", eventID + "#" + param);
 		jo.Dispose ();
 		jc.Dispose ();
 	}
@@ -171,12 +170,12 @@ public class PluginsSDK
 		kOpenShop = 6017
 	};
 
-    public static void MyAnySDK_UserActionResultCode(int parm)
+    public static void MyAnySDK_UserActionResultCode(int resultCode)
     {
         // Result code is offset by 7000, e.g. code 2 is sent as "7002#AnySDK".
-        int strActionResuit = parm + 7000;    //###  7000为AnySDK支付数据添加ID规则             
-        Debug.Log("###___parm:" + parm + "___str:" + strActionResuit);
-        ExecutePluginsEvent(strActionResuit, "AnySDK");
+        int actionEventID = resultCode + 7000;    //###  7000为AnySDK支付数据添加ID规则             
+        Debug.Log("###___parm:" + resultCode + "___str:" + actionEventID);
+        ExecutePluginsEvent(actionEventID, "AnySDK");
     }
 
 
@@ -203,7 +202,7 @@ public class PluginsSDK
     };
 
     private static Dictionary<string, int> co;
-    private static Dictionary<string, int> cp;
+    private static Dictionary<string, int> payTypeIndexes;
 
     public static void Pay(double _cash, double _coin)
     {
@@ -213,7 +212,7 @@ public class PluginsSDK
         {
             // Lookup table is built lazily on first call; it is not locked, so first use should
             // stay on one thread.
-            if (cp == null)
+            if (payTypeIndexes == null)
             {
                 Dictionary<string, int> dictionary = new Dictionary<string, int>(11);
                 dictionary.Add("1", 0);
@@ -227,14 +226,14 @@ public class PluginsSDK
                 dictionary.Add("12", 8);
                 dictionary.Add("13", 9);
 				dictionary.Add("200",10);
-				cp = dictionary;
+				payTypeIndexes = dictionary;
             }
-            int integer;
+            int payTypeIndex;
             // Unmapped or null types keep 未知渠道 (113); note type "10" maps to 联通 and "3" to 奇虎360,
             // not their same-numbered PaySource values.
-            if (cp.TryGetValue(str_ScoreIDType, out integer))
+            if (payTypeIndexes.TryGetValue(str_ScoreIDType, out payTypeIndex))
             {
-                switch (integer)
+                switch (payTypeIndex)
                 {
                     case 0: _paySource = PaySource.支付宝;break;
                     case 1: _paySource = PaySource.百度;break;

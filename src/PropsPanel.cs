@@ -147,12 +147,12 @@ public class PropsPanel : MonoBehaviour
             // Each entry is split on commas with empty fields dropped, so an entry needs at least
             // five non-empty fields (id, price, type, name, VIP price) or the indexing below
             // throws; an empty field shifts the later fields left.
-            GlobalClass.GameClass.str_listData[i] = GlobalClass.GameClass.Str_PropsGroup[i].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            GlobalClass.GameClass.str_PropsId[i] = GlobalClass.GameClass.str_listData[i][0];
-            GlobalClass.GameClass.str_PropsPrices[i] = GlobalClass.GameClass.str_listData[i][1];
-            GlobalClass.GameClass.str_PropsType[i] = GlobalClass.GameClass.str_listData[i][2];
-            GlobalClass.GameClass.str_PropsName[i] = GlobalClass.GameClass.str_listData[i][3];
-            GlobalClass.GameClass.str_PropsVIPPrices[i] = GlobalClass.GameClass.str_listData[i][4];
+            GlobalClass.GameClass.str_PropsData[i] = GlobalClass.GameClass.Str_PropsGroup[i].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            GlobalClass.GameClass.str_PropsId[i] = GlobalClass.GameClass.str_PropsData[i][0];
+            GlobalClass.GameClass.str_PropsPrices[i] = GlobalClass.GameClass.str_PropsData[i][1];
+            GlobalClass.GameClass.str_PropsType[i] = GlobalClass.GameClass.str_PropsData[i][2];
+            GlobalClass.GameClass.str_PropsName[i] = GlobalClass.GameClass.str_PropsData[i][3];
+            GlobalClass.GameClass.str_PropsVIPPrices[i] = GlobalClass.GameClass.str_PropsData[i][4];
             // Only ids below 100 get a shop row; an id that is not an integer makes int.Parse
             // throw and stops the whole build of the shop.
             if (int.Parse(GlobalClass.GameClass.str_PropsId[i]) < 100)
@@ -196,11 +196,11 @@ public class PropsPanel : MonoBehaviour
         string str_ScoreType = "1";
         for (int i = 0; i < GlobalClass.GameClass.Str_ScoreGroup.Length; i++)
         {
-            GlobalClass.GameClass.str_listData2[i] = GlobalClass.GameClass.Str_ScoreGroup[i].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            GlobalClass.GameClass.str_ScoreId[i] = GlobalClass.GameClass.str_listData2[i][0];
-            GlobalClass.GameClass.str_ScorePrices[i] = GlobalClass.GameClass.str_listData2[i][1];
-            GlobalClass.GameClass.str_ScoreName[i] = GlobalClass.GameClass.str_listData2[i][2];
-            GlobalClass.GameClass.str_ScoreType[i] = GlobalClass.GameClass.str_listData2[i][3];
+            GlobalClass.GameClass.str_ScoreData[i] = GlobalClass.GameClass.Str_ScoreGroup[i].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            GlobalClass.GameClass.str_ScoreId[i] = GlobalClass.GameClass.str_ScoreData[i][0];
+            GlobalClass.GameClass.str_ScorePrices[i] = GlobalClass.GameClass.str_ScoreData[i][1];
+            GlobalClass.GameClass.str_ScoreName[i] = GlobalClass.GameClass.str_ScoreData[i][2];
+            GlobalClass.GameClass.str_ScoreType[i] = GlobalClass.GameClass.str_ScoreData[i][3];
 
             //平台ID1被遍历到则str_ScoreType = 1，平台ID2被遍历到则str_ScoreType = 2
             if (GlobalClass.GameClass.str_ScoreType[i] == GlobalClass.ServerInfo.str_platformID)

@@ -4,8 +4,7 @@ public class ResourcesEvent : MonoBehaviour {
 
 	public Transform instantiate(string prefabsName)
     {
-        var tmp = (Transform)Instantiate(Resources.Load<Transform>(prefabsName));
-        return tmp;
+        return (Transform)Instantiate(Resources.Load<Transform>(prefabsName));
 
     }
     public void destroy(GameObject gt, float time = 0)

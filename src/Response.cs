@@ -5,50 +5,50 @@ using UnityEngine;
 public class Response
 {
     static Dictionary<string, int> cm;
-    public static void OnExtensionResponse(AnalyseDataStruct _bds)
+    public static void OnExtensionResponse(AnalyseDataStruct dataObj)
     {
-        switch (_bds.MainID.ToString())
+        switch (dataObj.MainID.ToString())
         {
             case "191":
             case "192":
             case "193":
             case "194":
             case "195":
-                BindingPanel.bindingPanel.OnExtensionResponse(_bds, string.Empty);
+                BindingPanel.bindingPanel.OnExtensionResponse(dataObj, string.Empty);
                 break;
             case "182":
             case "183":
             case "184":
             case "185":
             case "187":
-                VedioPanel.vedioPanel.OnExtensionResponse(_bds, string.Empty);
+                VedioPanel.vedioPanel.OnExtensionResponse(dataObj, string.Empty);
                 break;
             default:
               
 
                 if (Application.loadedLevelName == "Login_Phone")
                 {
-                    loginPanelController_Phone.loginpanelcontroller.OnExtensionResponse(_bds, string.Empty);
+                    loginPanelController_Phone.loginpanelcontroller.OnExtensionResponse(dataObj, string.Empty);
                 }
                 else if (Application.loadedLevelName == "Hall_Phone")
                 {
-                    HallPanelController_Phone.hallpanelcontroller.OnExtensionResponse(_bds, string.Empty);
+                    HallPanelController_Phone.hallpanelcontroller.OnExtensionResponse(dataObj, string.Empty);
                 }
                 else if (Application.loadedLevelName == "Stone_Phone")
                 {
-                    StoneController_Phone.stonecontroller.OnExtensionResponse(_bds, string.Empty);
+                    StoneController_Phone.stonecontroller.OnExtensionResponse(dataObj, string.Empty);
                 }
                 else if (Application.loadedLevelName == "Game_Phone")
                 {
-                    GamePanelController_Phone.gamepanelcontroller.OnExtensionResponse(_bds, string.Empty);
+                    GamePanelController_Phone.gamepanelcontroller.OnExtensionResponse(dataObj, string.Empty);
                 }
                 else if (Application.loadedLevelName == "Five_Phone")
                 {
-                    FivePanelController_Phone.fivepanelcontroller.OnExtensionResponse(_bds, string.Empty);
+                    FivePanelController_Phone.fivepanelcontroller.OnExtensionResponse(dataObj, string.Empty);
                 }
                 else if (Application.loadedLevelName == "Search_Phone")
                 {
-                    SearchPanelController_Phone.searchpanelcontroller.OnExtensionResponse(_bds, string.Empty);
+                    SearchPanelController_Phone.searchpanelcontroller.OnExtensionResponse(dataObj, string.Empty);
                 }
                 break;
 

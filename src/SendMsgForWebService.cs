@@ -51,7 +51,7 @@ public class SendMsgForWebService
 
         if (ServerClass.serverClass.platformLoginID == ServerClass.PlatformLoginID.Platform_AnySDK)
         {
-            Sendpay(Product_Id, userID, userName, new GlobalPanel.ServiceBallCall(GlobalPanel.AnySDKPayMsg));
+            Sendpay(Product_Id, userID, userName, GlobalPanel.AnySDKPayMsg);
             return "执行成功";
         }
         else
@@ -59,14 +59,14 @@ public class SendMsgForWebService
             switch (GlobalClass.GameClass.str_ScoreIDType)
             {
                 case "1":                       //支付宝支付
-                    SendAlipay(Product_Id, userID, userName, new GlobalPanel.ServiceBallCall(GlobalPanel.WebServicePayMsg));
+                    SendAlipay(Product_Id, userID, userName, GlobalPanel.WebServicePayMsg);
                     break;
 
                 case "2":
                     break;
 
                 default:                         //其余
-                    Sendpay(Product_Id, userID, userName, new GlobalPanel.ServiceBallCall(GlobalPanel.WebServicePayMsg));
+                    Sendpay(Product_Id, userID, userName, GlobalPanel.WebServicePayMsg);
                     break;
             }
         }

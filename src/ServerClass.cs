@@ -204,7 +204,7 @@ public class ServerClass : MonoBehaviour
     public static void SocketConnect()
     {
         messagedistribute = new messageDistribute(new SockElement() { Port = int_serverPort, IPAddress = GlobalClass.ServerInfo.str_serverName },
-            new messageDistribute.Connect_CallBack(m_CallConnect));
+            m_CallConnect);
     }
 
     void Update()
@@ -276,9 +276,9 @@ public class ServerClass : MonoBehaviour
         debug.Log("m_CallConnect链接服务器成功   ");
     }
 
-    public void SendXtMessage(string name, string type1, byte[] data, object obj, object obj2 = null)
+    public void SendXtMessage(string name, string mainID, byte[] data, object obj, object obj2 = null)
     {
-		messagedistribute.SendMessageEX(int.Parse(type1),0, data);
+		messagedistribute.SendMessageEX(int.Parse(mainID),0, data);
     }
 
     public void MsgDisconnect()

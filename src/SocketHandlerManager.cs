@@ -53,5 +53,5 @@ public struct AnalyseDataStruct{
 public struct BSFBLine{
   public int iCount;
   public int iline;
-  public int str_360OnLineLevel_Client;
+  public int int_360OnLineLevel_Client;
 }

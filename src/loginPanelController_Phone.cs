@@ -214,9 +214,9 @@ public class loginPanelController_Phone : MonoBehaviour
         {
             if (getData.text != null)
             {
-                JsonData jd2 = JsonMapper.ToObject(getData.text);
-                GlobalClass.UserInfo.str_360AccountID = jd2["id"].ToString();
-                GlobalClass.UserInfo.str_360AccountName = jd2["name"].ToString();
+                JsonData userData = JsonMapper.ToObject(getData.text);
+                GlobalClass.UserInfo.str_360AccountID = userData["id"].ToString();
+                GlobalClass.UserInfo.str_360AccountName = userData["name"].ToString();
                 Login360AccountName(GlobalClass.UserInfo.str_360AccountName);
             }
             else
@@ -951,13 +951,13 @@ public class loginPanelController_Phone : MonoBehaviour
     public void LoginGame(string str_UserAccount, string str_UserPassword, string str_ptID)
     {
         //发送账号和密码
-        string[] str_SendortList = new string[5];
+        string[] str_SendKeyList = new string[5];
         string[] str_Send = new string[5];
-        str_SendortList[0] = "account";
-        str_SendortList[1] = "password";
-        str_SendortList[2] = "mac";
-        str_SendortList[3] = "ptid";
-        str_SendortList[4] = "deviceID";
+        str_SendKeyList[0] = "account";
+        str_SendKeyList[1] = "password";
+        str_SendKeyList[2] = "mac";
+        str_SendKeyList[3] = "ptid";
+        str_SendKeyList[4] = "deviceID";
 
         str_Send[0] = str_UserAccount;
         str_Send[1] = str_UserPassword;
@@ -966,7 +966,7 @@ public class loginPanelController_Phone : MonoBehaviour
         str_Send[4] = SystemInfo.deviceUniqueIdentifier;
         debug.Log("deviceID__" + SystemInfo.deviceUniqueIdentifier);
 
-        JsonEvent.getInstance().SendJsonMsg(str_SendortList, str_Send, "90");
+        JsonEvent.getInstance().SendJsonMsg(str_SendKeyList, str_Send, "90");
         LoginUI.Btn_Login.GetComponent<UIButton>().isEnabled = false;
         this.TipsUI.Btn_TipsSure.SetActive(false);
         this.TipsUI.Btn_TipsCancel.SetActive(false);

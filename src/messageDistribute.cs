@@ -51,13 +51,13 @@ public class messageDistribute
 
         _sockElement.SocketThread = new Thread(AysConnect);
         _sockElement.SocketThread.Start();
-        if(GlobalClass.ServerInfo.Invoke == null)
+        if(GlobalClass.ServerInfo.SendTimeoutTimer == null)
         {
-            GlobalClass.ServerInfo.Invoke = new System.Timers.Timer(5000);
-            GlobalClass.ServerInfo.Invoke.Elapsed += new System.Timers.ElapsedEventHandler(bCanSendForZTimeOut);
-            GlobalClass.ServerInfo.Invoke.Start();
+            GlobalClass.ServerInfo.SendTimeoutTimer = new System.Timers.Timer(5000);
+            GlobalClass.ServerInfo.SendTimeoutTimer.Elapsed += bCanSendForZTimeOut;
+            GlobalClass.ServerInfo.SendTimeoutTimer.Start();
         }
-        GlobalClass.ServerInfo.Invoke.Enabled = false;
+        GlobalClass.ServerInfo.SendTimeoutTimer.Enabled = false;
     }
 
     /// <summary>
@@ -71,12 +71,12 @@ public class messageDistribute
     /// <summary>
     /// 连接回调
     /// </summary>
-    /// <param name="s"></param>
+    /// <param name="success"></param>
     /// <param name="errorcode"></param>
     /// <param name="exception"></param>
-    public void CallBack_Connect(bool s, PELNOTIXSocket.Error_Socket errorcode, string exception)
+    public void CallBack_Connect(bool success, PELNOTIXSocket.Error_Socket errorcode, string exception)
     {
-        if (s == false)
+        if (success == false)
         {
             loginPanelController_Phone.loginpanelcontroller.ConnectError();
             debug.LogError("连接回调__连接失败 重新连接服务器");
@@ -92,21 +92,21 @@ public class messageDistribute
             }
             else
             {
-                debug.Log("ConnectCallBack" + s + errorcode.ToString() + exception);
+                debug.Log("ConnectCallBack" + success + errorcode.ToString() + exception);
             }
         }
 
         if (m_CallConnect != null)
         {
-            m_CallConnect(s, errorcode, exception);
+            m_CallConnect(success, errorcode, exception);
         }
     }
 
-    public void CallBack_Receive(bool s, PELNOTIXSocket.Error_Socket errorcode, string exception, byte[] byteMessage, string strMessage)
+    public void CallBack_Receive(bool success, PELNOTIXSocket.Error_Socket errorcode, string exception, byte[] byteMessage, string strMessage)
     {
         if (errorcode != PELNOTIXSocket.Error_Socket.Success)
         {
-            debug.Log("CallBack_Receive" + s + errorcode.ToString() + exception + strMessage);
+            debug.Log("CallBack_Receive" + success + errorcode.ToString() + exception + strMessage);
         }
         else
         {
@@ -120,18 +120,18 @@ public class messageDistribute
         }
     }
 
-    public void CallBack_Send(bool s, PELNOTIXSocket.Error_Socket errorcode, string exception)
+    public void CallBack_Send(bool success, PELNOTIXSocket.Error_Socket errorcode, string exception)
     {
         if (errorcode != PELNOTIXSocket.Error_Socket.Success)
         {
-            debug.LogError("发送消息错误 " + s + "__" + errorcode + "__" + exception);
+            debug.LogError("发送消息错误 " + success + "__" + errorcode + "__" + exception);
         }
     }
-    public void CallBack_DisConnect(bool s, PELNOTIXSocket.Error_Socket errorcode, string exception)
+    public void CallBack_DisConnect(bool success, PELNOTIXSocket.Error_Socket errorcode, string exception)
     {
         if (m_CallDisconnect != null)
         {
-            m_CallDisconnect(s, errorcode, exception);
+            m_CallDisconnect(success, errorcode, exception);
         }
         else
         {
@@ -145,24 +145,24 @@ public class messageDistribute
     void B_CanSend(string str)
     {
         GlobalClass.ServerInfo.bCanSend = true;
-        GlobalClass.ServerInfo.Invoke.Enabled = false;
+        GlobalClass.ServerInfo.SendTimeoutTimer.Enabled = false;
     }
     void bCanSendForZTimeOut(object sender, System.Timers.ElapsedEventArgs e)
     {
         debug.LogError(" 服务器 发送消息超时 跳过锁继续发送");
         GlobalClass.ServerInfo.bSendError = true;
         GlobalClass.ServerInfo.bCanSend = true;
-        GlobalClass.ServerInfo.Invoke.Enabled = false;
+        GlobalClass.ServerInfo.SendTimeoutTimer.Enabled = false;
     }
 
-    public void SendMessageEX(int type1, int type2, byte[] data)
+    public void SendMessageEX(int mainID, int assistantID, byte[] data)
     {
         if (_sockElement.ZSocket != null && _sockElement.ZSocket.IsConnect())
         {
             lock (_sockElement.send_MessageDataPoolAL)
             {
-                debug.Log(DateTime.Now + "发送消息  ID :" + type1);
-                _sockElement.send_MessageDataPoolAL.Add(PELNOTIXSocket.PackageMyMessage(type1, type2, data));
+                debug.Log(DateTime.Now + "发送消息  ID :" + mainID);
+                _sockElement.send_MessageDataPoolAL.Add(PELNOTIXSocket.PackageMyMessage(mainID, assistantID, data));
             }
         }
     }
@@ -176,8 +176,8 @@ public class messageDistribute
             {
                 if (GlobalClass.ServerInfo.bCanSend == true)
                 {
-                    GlobalClass.ServerInfo.Invoke.Enabled = false;
-                    GlobalClass.ServerInfo.Invoke.Enabled = true;
+                    GlobalClass.ServerInfo.SendTimeoutTimer.Enabled = false;
+                    GlobalClass.ServerInfo.SendTimeoutTimer.Enabled = true;
                     GlobalClass.ServerInfo.bCanSend = false;
                     lock (_sockElement.send_MessageDataPoolAL)
                     {

@@ -46,7 +46,7 @@ namespace EncryptClass
                 return string.Empty;
             }
             byte[] keyArray = UTF8Encoding.UTF8.GetBytes(key);
-            byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
+            byte[] toDecryptArray = Convert.FromBase64String(toDecrypt);
 
 
             RijndaelManaged rDel = new RijndaelManaged();
@@ -54,11 +54,11 @@ namespace EncryptClass
             rDel.Mode = CipherMode.CBC;
             rDel.Padding = PaddingMode.PKCS7;
             byte[] iv = new byte[rDel.BlockSize / 8];
-            Array.Copy(toEncryptArray, iv, iv.Length);
+            Array.Copy(toDecryptArray, iv, iv.Length);
             rDel.IV = iv;
 
             ICryptoTransform cTransform = rDel.CreateDecryptor();
-            byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, iv.Length, toEncryptArray.Length - iv.Length);
+            byte[] resultArray = cTransform.TransformFinalBlock(toDecryptArray, iv.Length, toDecryptArray.Length - iv.Length);
 
             return UTF8Encoding.UTF8.GetString(resultArray);
         }

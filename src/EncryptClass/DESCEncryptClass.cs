@@ -28,13 +28,11 @@ namespace EncryptClass
         {
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
 
-            int len;
-            len = Text.Length / 2;
+            int len = Text.Length / 2;
             byte[] inputByteArray = new byte[len];
             for (int x = 0; x < len; x++)
             {
-                int i = Convert.ToInt32(Text.Substring(x * 2, 2), 16);
-                inputByteArray[x] = (byte)i;
+                inputByteArray[x] = (byte)Convert.ToInt32(Text.Substring(x * 2, 2), 16);
             }
             des.Key = Encoding.ASCII.GetBytes(md5EncryptClass.Md5Hash(sKey).Substring(0, 8));
             des.IV = Encoding.ASCII.GetBytes(md5EncryptClass.Md5Hash(sKey).Substring(0, 8));
