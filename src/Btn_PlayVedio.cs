@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Btn_PlayVedio : MonoBehaviour {
 	public string str_102Data;
-	public GamePanelController_Phone gamePanelController22;
+	public GamePanelController_Phone gamePanelController;
 	public GameObject Btn_Play;
 	public GameObject Btn_UpLoading;
 	void Start () {
@@ -10,15 +10,15 @@ public class Btn_PlayVedio : MonoBehaviour {
 		Btn_UpLoading=transform.Find("Btn_UpLoading").gameObject;
 
 		//给按钮添加事件
-		UIEventListener.Get(Btn_Play).onClick = new UIEventListener.VoidDelegate(OnBtn_PlayClick);
-		UIEventListener.Get(Btn_UpLoading).onClick = new UIEventListener.VoidDelegate(OnBtn_UpLoadingClick);
-		gamePanelController22=GameObject.Find("UI Root").GetComponent<GamePanelController_Phone>();
+		UIEventListener.Get(Btn_Play).onClick = OnBtn_PlayClick;
+		UIEventListener.Get(Btn_UpLoading).onClick = OnBtn_UpLoadingClick;
+		gamePanelController=GameObject.Find("UI Root").GetComponent<GamePanelController_Phone>();
 	}
 	
 	//上传录像按钮
 	private void OnBtn_UpLoadingClick(GameObject go)
 	{
-		gamePanelController22.RanklistUI.Go_UpLoadingPanel.SetActive(true);
+		gamePanelController.RanklistUI.Go_UpLoadingPanel.SetActive(true);
 		// Every '%' in the stored replay data becomes '&' before the upload panel reads it from
 		// the shared game state.
 		GlobalClass.GameClass.str_Game_UpDataBy102=str_102Data.Replace('%','&');
@@ -36,10 +36,10 @@ public class Btn_PlayVedio : MonoBehaviour {
 				Btn.GetComponent<UIButton>().isEnabled=false;
 			}
 			GlobalClass.GameClass.isShowPlay=true;
-			gamePanelController22.PlayMyVedio(str_102Data);
+			gamePanelController.PlayMyVedio(str_102Data);
 			// The label shows the local user's own nickname, since this replay belongs to the
 			// player.
-			gamePanelController22.RanklistUI.Label_ShareVedioByPeople.text=GlobalClass.UserInfo.str_UserNickname;
+			gamePanelController.RanklistUI.Label_ShareVedioByPeople.text=GlobalClass.UserInfo.str_UserNickname;
 		}
 	}
 }

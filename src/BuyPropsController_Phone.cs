@@ -5,16 +5,14 @@ public class BuyPropsController_Phone : MonoBehaviour
     public int int_index;//确定道具编号
     public int int_Account;
     public string str_PropsId;
-    public double double_PropsPrie;
+    public double double_PropsPrice;
 
     void OnClick()
     {
         //确定道具编号
-        int i = int_index;
-
         GlobalClass.GameClass.int_Accountindex = int_Account;
-        GlobalClass.GameClass.double_PropsPrices = double_PropsPrie;
-        GlobalClass.GameClass.str_PropsIDindex = GlobalClass.GameClass.str_PropsData[i][0];
+        GlobalClass.GameClass.double_PropsPrices = double_PropsPrice;
+        GlobalClass.GameClass.str_PropsIDindex = GlobalClass.GameClass.str_PropsData[int_index][0];
         GlobalClass.GameClass.isSendBuyPropsInfo = true;
 
     }

@@ -99,7 +99,7 @@ public class GlobalClass
         public static string str_PublicVedioDataBy102;
         public static string str_RealMoney;
         public static string str_ScoreIDindex;
-        public static string str_ScoreIDprices;
+        public static string str_ScoreIDAmount;
         public static string str_ScoreIDType;
         public static string str_suppliment;
         public static string str_turnDesData;

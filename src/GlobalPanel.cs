@@ -90,7 +90,7 @@ public class GlobalPanel : MonoBehaviour
 	/// 超时的话，默认为支付成功
 	/// </summary>
 	private bool isPayMsgReturn = false;
-	private float f_PayMsgRetumeTimes = 0f;
+	private float f_PayMsgReturnTime = 0f;
 	private string str_PayOrderID;
 	/// <summary>
 	/// 登录重试次数
@@ -250,8 +250,8 @@ public class GlobalPanel : MonoBehaviour
 		}
 		if (isPayMsgReturn)
 		{
-			f_PayMsgRetumeTimes += Time.deltaTime;
-			if (f_PayMsgRetumeTimes > 8)
+			f_PayMsgReturnTime += Time.deltaTime;
+			if (f_PayMsgReturnTime > 8)
 			{
 				PaySuccess(str_PayOrderID);
 			}
@@ -271,7 +271,7 @@ public class GlobalPanel : MonoBehaviour
 			if (GlobalClass.ServerInfo.str_platformID == "9")
 			{
 				BuyTipsPanel.Go_BuyTipsPanel.SetActive(true);
-				BuyTipsPanel.Label_Tips.text = "花费" + GlobalClass.GameClass.str_RealMoney + "元购买" + GlobalClass.GameClass.str_ScoreIDprices + "点数？";
+				BuyTipsPanel.Label_Tips.text = "花费" + GlobalClass.GameClass.str_RealMoney + "元购买" + GlobalClass.GameClass.str_ScoreIDAmount + "点数？";
 			}
 			else
 			{
@@ -395,23 +395,23 @@ public class GlobalPanel : MonoBehaviour
         str_PayOrderID = _str_message;
         PayPanel.PayUI.Go_PayPanel.SetActive(false);
 
-        string[] _str = _str_message.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-        GlobalClass.PayInfo.double_PayScore = Convert.ToDouble(GlobalClass.GameClass.str_ScoreIDprices);
-		debug.Log(_str[0]);
-		debug.Log(_str[1]);
+        string[] _str_payInfo = _str_message.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        GlobalClass.PayInfo.double_PayScore = Convert.ToDouble(GlobalClass.GameClass.str_ScoreIDAmount);
+		debug.Log(_str_payInfo[0]);
+		debug.Log(_str_payInfo[1]);
         if (GlobalClass.GameClass.str_ScoreIDType == "4" || GlobalClass.GameClass.str_ScoreIDType == "14")
         {
 			debug.Log("GlobalClass.GameClass.str_ScoreIDType");
-			string[] _strinfo = _str[1].Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] _strinfo = _str_payInfo[1].Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
             GlobalClass.PayInfo.double_PayMoney = Convert.ToDouble(_strinfo[1]);
             SendMsgForWebService.ApplePay(_strinfo[0], _strinfo[2], ApplePayError);
-            f_PayMsgRetumeTimes = 0;
+            f_PayMsgReturnTime = 0;
             isPayMsgReturn = true;
         }
         else if (GlobalClass.GameClass.str_ScoreIDType != "4")
         {
 			debug.Log("PaySuccess__" + GlobalClass.PayInfo.str_Pay_errorCause);
-            GlobalClass.PayInfo.double_PayMoney = Convert.ToDouble(_str[0]);
+            GlobalClass.PayInfo.double_PayMoney = Convert.ToDouble(_str_payInfo[0]);
             GlobalClass.PayInfo.str_Pay_errorCause = "9000";
             isShowPayTip = true;
 			JsonEvent.SendJsonMsg("113");
@@ -451,13 +451,13 @@ public class GlobalPanel : MonoBehaviour
     public void MusicEnabled(string isOpen)
     {
 		debug.Log("音乐开关:   " + isOpen); 
-        string Isopen = "False";
+        string str_ToggleValue = "False";
         if (isOpen == "1")
-            Isopen = "True";
+            str_ToggleValue = "True";
         else if (isOpen == "0")
-            Isopen = "False";
-        PlayerPrefs.SetString("Toggle_Music", Isopen);
-        PlayerPrefs.SetString("Toggle_Sound", Isopen);
+            str_ToggleValue = "False";
+        PlayerPrefs.SetString("Toggle_Music", str_ToggleValue);
+        PlayerPrefs.SetString("Toggle_Sound", str_ToggleValue);
         SoundVolumeEvent.GetSoundVolume();
     }
     #endregion

@@ -28,7 +28,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 
 	//经验值UI
 	private float f_LevelExp;
-	private float f_LevelExp5;
+	private float f_LevelExpStep;
 	private WaitForSeconds wait = new WaitForSeconds(0.05f);
 	//#endregion
 
@@ -193,7 +193,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 	void CreateSignInInfo(){
 		// Reads seven prize entries, which matches the seven sign-in slots built in
 		// HallScene_InitUI. The "125" reply must therefore supply at least seven groups.
-		for(int i = 0; i < 7; i++){
+		for(int i = 0; i < TaskUI.Sprite_Prize.Length; i++){
 			if(GlobalClass.UserInfo.str_Hall_SignIn_PrizeType[i] == "1"){
 				TaskUI.Sprite_Prize[i].spriteName = "store_jinbi0" + (i+1);
 				TaskUI.Label_PrizeAccount[i].text = "点数" + GlobalClass.UserInfo.str_Hall_SignIn_PrizePrices[i];
@@ -229,7 +229,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 	IEnumerator ChangeLevelExp(){
 		yield return wait;
 		if(HallUI.Pro_LevelExp.value <= f_LevelExp){
-			HallUI.Pro_LevelExp.value = HallUI.Pro_LevelExp.value + f_LevelExp5;
+			HallUI.Pro_LevelExp.value = HallUI.Pro_LevelExp.value + f_LevelExpStep;
 			StartCoroutine("ChangeLevelExp");
 		}
 	}
@@ -338,11 +338,11 @@ public class HallPanelController_Phone : MonoBehaviour {
 			if(GlobalClass.UserInfo.str_MyUserExp != null ||
 				GlobalClass.UserInfo.str_NextLevelExp != null){
 				// Progress fraction within the current level: (exp - last) / (next - last). For
-				// example, exp 150, last 100, next 300 gives 0.25. f_LevelExp5 then steps the bar
+				// example, exp 150, last 100, next 300 gives 0.25. f_LevelExpStep then steps the bar
 				// by 0.025 per tick.
 				f_LevelExp = (float.Parse(GlobalClass.UserInfo.str_MyUserExp) - float.Parse(GlobalClass.UserInfo.str_LastLevelExp)) / 
 						(float.Parse(GlobalClass.UserInfo.str_NextLevelExp) - float.Parse(GlobalClass.UserInfo.str_LastLevelExp));
-				f_LevelExp5 = f_LevelExp / 10f;
+				f_LevelExpStep = f_LevelExp / 10f;
 				HallUI.Label_UserLevel.text = GlobalClass.UserInfo.str_UserLevel;
 				
 				hallClass.isUpdate_MyLevelExp = false;
@@ -715,7 +715,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 			GlobalClass.ServerInfo.str_platformID == "9" ||
 			GlobalClass.ServerInfo.str_platformID == "10"){
 			// On platforms 7 to 10 only the weekly offer is shown. Its label is priced from each
-			// row matching the platform, and VIPChonce runs once per match.
+			// row matching the platform, and VIPChoice runs once per match.
 			for(int i = 0; i < GlobalClass.TaskClass.str_VIPType.Length; i++){
 				if(GlobalClass.TaskClass.str_VIPType[i] == GlobalClass.ServerInfo.str_platformID){
 					OnBtn_VIPWeekClick(gameObject);
@@ -901,55 +901,55 @@ public class HallPanelController_Phone : MonoBehaviour {
 	
 	private void OnBtn_VIPWeekClick(GameObject _go){
 		TaskUI.Btn_VIPWeek.GetComponent<UIToggle>().value = true;
-		VIPChonce();
+		VIPChoice();
 	}
 	
 	private void OnBtn_VIPMonthClick(GameObject _go){
-		VIPChonce();
+		VIPChoice();
 	}
 	private void OnBtn_VIPQuarterClick(GameObject _go){	
 		TaskUI.Btn_VIPQuarter.GetComponent<UIToggle>().value = true;
-		VIPChonce();
+		VIPChoice();
 	}
 	private void OnBtn_VIPYearClick(GameObject _go){
-		VIPChonce();
+		VIPChoice();
 	}
 	///门户网和服务器提供的id下标不一致
-	private void VIPChonce(){
-		int i = GlobalClass.TaskClass.str_VIPID_Group.Length;
-		int j = 0;	//VIPID下标
+	private void VIPChoice(){
+		int int_VIPCount = GlobalClass.TaskClass.str_VIPID_Group.Length;
+		int int_VIPIndex = 0;	//VIPID下标
 		string str_platform = "1";
-		for(int k = 0; k < i; k++){
+		for(int k = 0; k < int_VIPCount; k++){
 			if(GlobalClass.TaskClass.str_VIPType[k] == GlobalClass.ServerInfo.str_platformID){
 				str_platform = GlobalClass.ServerInfo.str_platformID;
 				break;
 			}
 			
 		}
-		for(int k = 0; k < i; k++){
+		for(int k = 0; k < int_VIPCount; k++){
 			if(GlobalClass.TaskClass.str_VIPType[k] == str_platform){
-				j = k;
+				int_VIPIndex = k;
 				break;
 			}			
 		}
 		// Toggles are checked in order: month, then quarter, then year, then week. The first
 		// active one decides the product and price.
 		if(TaskUI.Btn_VIPMonth.GetComponent<UIToggle>().value){
-			GlobalClass.TaskClass.str_VIPID = GlobalClass.TaskClass.str_VIPID_Group[j];
-			GlobalClass.TaskClass.str_VIP_Price = GlobalClass.TaskClass.str_VIPPrice[j];
+			GlobalClass.TaskClass.str_VIPID = GlobalClass.TaskClass.str_VIPID_Group[int_VIPIndex];
+			GlobalClass.TaskClass.str_VIP_Price = GlobalClass.TaskClass.str_VIPPrice[int_VIPIndex];
 		}
 		else if(TaskUI.Btn_VIPQuarter.GetComponent<UIToggle>().value){
-			GlobalClass.TaskClass.str_VIPID = GlobalClass.TaskClass.str_VIPID_Group[j + 1];
-			GlobalClass.TaskClass.str_VIP_Price = GlobalClass.TaskClass.str_VIPPrice[j + 1];
+			GlobalClass.TaskClass.str_VIPID = GlobalClass.TaskClass.str_VIPID_Group[int_VIPIndex + 1];
+			GlobalClass.TaskClass.str_VIP_Price = GlobalClass.TaskClass.str_VIPPrice[int_VIPIndex + 1];
 		}
 		else if(TaskUI.Btn_VIPYear.GetComponent<UIToggle>().value){
-			GlobalClass.TaskClass.str_VIPID = GlobalClass.TaskClass.str_VIPID_Group[j + 2];
-			GlobalClass.TaskClass.str_VIP_Price = GlobalClass.TaskClass.str_VIPPrice[j + 2];
+			GlobalClass.TaskClass.str_VIPID = GlobalClass.TaskClass.str_VIPID_Group[int_VIPIndex + 2];
+			GlobalClass.TaskClass.str_VIP_Price = GlobalClass.TaskClass.str_VIPPrice[int_VIPIndex + 2];
 		}
 		else if(TaskUI.Btn_VIPWeek.GetComponent<UIToggle>().value){
 			// For week VIP on platforms 7 to 10, every row matching the platform overwrites the
 			// previous one. The last matching row wins.
-			for(int k = 0; k < i; k++){
+			for(int k = 0; k < int_VIPCount; k++){
 				if(GlobalClass.ServerInfo.str_platformID == "7" ||
 				   GlobalClass.ServerInfo.str_platformID == "8" ||
 				   GlobalClass.ServerInfo.str_platformID == "9" ||
@@ -972,7 +972,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 	
 	private void OnBtn_BecomeVIPClick(GameObject _go){//vip购买",AnySDK没屏蔽商品都和它上传
 		// On platform 9, the purchase goes through the in-game confirm dialog with isBuyVip set.
-		// All other platforms call SendPayAndroid with the product chosen by VIPChonce.
+		// All other platforms call SendPayAndroid with the product chosen by VIPChoice.
 		if(GlobalClass.ServerInfo.str_platformID == "9"){	//目前72AnySDK渠道无vip，购买用服务器的商品执行
 			BuyTipsPanel.Go_BuyTipsPanel.SetActive(true);
 			BuyTipsPanel.Label_Tips.text = "花费" + GlobalClass.TaskClass.str_VIP_Price + "元购买一周VIP？";
@@ -996,12 +996,12 @@ public class HallPanelController_Phone : MonoBehaviour {
 		TaskUI.Go_Activity_Bulletin_Panel.SetActive(false);
 	}
 	
-	private void ShowBulletinInfoText(string _str){
+	private void ShowBulletinInfoText(string str_BulletinID){
 		// The lookup needs both dictionaries to contain the ID. GoBulletinDictionary is filled by
 		// CreatBulletin, and a "179" reply adds the text.
 		if(LabelBulletinDictionary.Count > 0){
-			string str_BulletinInfo = LabelBulletinDictionary[_str];
-			GoBulletinDictionary[_str].transform.parent.Find("Tween/Label_Description").GetComponent<UILabel>().text  
+			string str_BulletinInfo = LabelBulletinDictionary[str_BulletinID];
+			GoBulletinDictionary[str_BulletinID].transform.parent.Find("Tween/Label_Description").GetComponent<UILabel>().text  
 				= str_BulletinInfo.Replace("#","\n\r");
 		}
 	}
@@ -1098,8 +1098,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 	
 #region 每日任务，活动公告
 	private void CreatActivity(){
-		int i = GlobalClass.TaskClass.str_ActivityInfo_Group.Length;
-		for(int j = 0; j < i; j++){
+		for(int j = 0; j < GlobalClass.TaskClass.str_ActivityInfo_Group.Length; j++){
 			// Clones are stacked 2 units apart before reparenting, and the UIGrid enabled
 			// afterwards repositions them.
 			GameObject _go = (GameObject)Instantiate(TaskUI.Go_Activity_Info.gameObject,
@@ -1140,8 +1139,7 @@ public class HallPanelController_Phone : MonoBehaviour {
 	}
 	
 	private void CreatBulletin(){
-		int i = GlobalClass.TaskClass.str_BulletinInfo_Group.Length;
-		for(int j = 0; j < i; j++){
+		for(int j = 0; j < GlobalClass.TaskClass.str_BulletinInfo_Group.Length; j++){
 			GameObject _go = (GameObject)Instantiate(TaskUI.Go_Bulletin_Info.gameObject,
 				TaskUI.Go_Bulletin_Info.transform.localPosition,Quaternion.identity); 
 			
@@ -1710,9 +1708,9 @@ public class HallPanelController_Phone : MonoBehaviour {
 					GlobalClass.GameClass.str_PropsAmount = new string [_array.Length];
 					GlobalClass.GameClass.str_PropsId = new string [_array.Length];
 					for(int i = 0; i < _array.Length; i++){
-						string[] array_1 = _array[i].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
-						GlobalClass.GameClass.str_PropsId[i] = array_1[0];
-						GlobalClass.GameClass.str_PropsAmount[i] = array_1[1];
+						string[] _str_idCount = _array[i].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
+						GlobalClass.GameClass.str_PropsId[i] = _str_idCount[0];
+						GlobalClass.GameClass.str_PropsAmount[i] = _str_idCount[1];
 					}
 				}
 				gameClass.isUpdatePropsAmount = true;
@@ -1773,10 +1771,9 @@ public class HallPanelController_Phone : MonoBehaviour {
 				GlobalClass.TaskClass.str_VIPType = new string[GlobalClass.TaskClass.str_VIPInfo_Group.Length];
 				GlobalClass.GameClass.Str_IsOpenIAP = _str_returnData[3];
 				
-				int j = GlobalClass.TaskClass.str_VIPInfo_Group.Length;
-				for(int i = 0; i < j; i++){
+				for(int i = 0; i < GlobalClass.TaskClass.str_VIPInfo_Group.Length; i++){
 					// Each VIP row is "id,name,price,?,type". Field 3 is skipped, and the type in
-					// field 4 is what VIPChonce and the price labels match against the platform
+					// field 4 is what VIPChoice and the price labels match against the platform
 					// ID.
 					string[] array = GlobalClass.TaskClass.str_VIPInfo_Group[i].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
 					GlobalClass.TaskClass.str_VIPID_Group[i] = array[0];					
@@ -1838,8 +1835,7 @@ public class HallPanelController_Phone : MonoBehaviour {
                 GlobalClass.TaskClass.str_Activity_Progress = new string[GlobalClass.TaskClass.str_ActivityInfo_Group.Length];
 				GlobalClass.TaskClass.str_Activity_IconID = new string[GlobalClass.TaskClass.str_ActivityInfo_Group.Length];
 				
-				int _length = GlobalClass.TaskClass.str_ActivityInfo_Group.Length;
-				for(int i = 0; i < _length; i++){
+				for(int i = 0; i < GlobalClass.TaskClass.str_ActivityInfo_Group.Length; i++){
 					// Each activity is ten comma fields in a fixed order. Commas inside a title or
 					// description would shift every later field, because empty entries are also
 					// dropped.

@@ -35,16 +35,16 @@ public class MyVedioInfo : MonoBehaviour
     void OnBtn_DeleteClick(GameObject go)
     {
         string[] str_MyvedioArry = SaveDate.GetString(GlobalClass.UserInfo.str_lastUserAccount + "MyVedioKey").Split(new char[] { '&' }, System.StringSplitOptions.RemoveEmptyEntries);
-        string str_Temp = string.Empty;
+        string str_RemainingKeys = string.Empty;
         foreach (string str in str_MyvedioArry)
         {
             if(str != str_DataKey)
             {
-                str_Temp += str + '&';
+                str_RemainingKeys += str + '&';
             }
         }
 
-        GlobalClass.GameClass.str_Game_VedioKey = str_Temp;
+        GlobalClass.GameClass.str_Game_VedioKey = str_RemainingKeys;
         gamePanelController.VedioKeyList.Remove(str_DataKey);
         SaveDate.SetString(GlobalClass.UserInfo.str_lastUserAccount + "MyVedioKey", GlobalClass.GameClass.str_Game_VedioKey);
         Destroy(gameObject);

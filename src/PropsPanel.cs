@@ -176,7 +176,7 @@ public class PropsPanel : MonoBehaviour
                 // int_index is the position in Str_PropsGroup, not the row position, because rows
                 // with ids of 100 or more are skipped.
                 Btn_BuyProps_Score.GetComponent<BuyPropsController_Phone>().int_index = i;
-                Btn_BuyProps_Score.GetComponent<BuyPropsController_Phone>().double_PropsPrie = Convert.ToDouble(GlobalClass.GameClass.str_PropsPrices[i]);
+                Btn_BuyProps_Score.GetComponent<BuyPropsController_Phone>().double_PropsPrice = Convert.ToDouble(GlobalClass.GameClass.str_PropsPrices[i]);
                 List_BtnBuyProps.Add(Btn_BuyProps_Score);
 
                 if (GlobalClass.GameClass.str_PropsId[i] == "1")
@@ -193,7 +193,7 @@ public class PropsPanel : MonoBehaviour
         }
 
         //初始化游戏点数
-        string str_ScoreType = "1";
+        string str_ShownScoreType = "1";
         for (int i = 0; i < GlobalClass.GameClass.Str_ScoreGroup.Length; i++)
         {
             GlobalClass.GameClass.str_ScoreData[i] = GlobalClass.GameClass.Str_ScoreGroup[i].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -205,7 +205,7 @@ public class PropsPanel : MonoBehaviour
             //平台ID1被遍历到则str_ScoreType = 1，平台ID2被遍历到则str_ScoreType = 2
             if (GlobalClass.GameClass.str_ScoreType[i] == GlobalClass.ServerInfo.str_platformID)
             {
-                str_ScoreType = GlobalClass.ServerInfo.str_platformID;
+                str_ShownScoreType = GlobalClass.ServerInfo.str_platformID;
             }
         }
 
@@ -213,7 +213,7 @@ public class PropsPanel : MonoBehaviour
         // has been scanned.
         for (int i = 0; i < GlobalClass.GameClass.Str_ScoreGroup.Length; i++)
         {
-            if (GlobalClass.GameClass.str_ScoreType[i] == str_ScoreType)
+            if (GlobalClass.GameClass.str_ScoreType[i] == str_ShownScoreType)
             {
                 GameObject go = (GameObject)Instantiate(PropsUI.Go_BuyScoreInfo.gameObject, Vector3.zero, Quaternion.identity);
 
@@ -227,9 +227,9 @@ public class PropsPanel : MonoBehaviour
                 // int_index is the index into the full score arrays, so it still matches
                 // str_ScoreId and str_ScorePrices after filtering.
                 go.transform.Find("Btn_BuyProps_Score").GetComponent<BuyScoreController_Phone>().int_index = i;
-                // str_prices is given the pack name (the point amount) and str_Money the cash
-                // price, despite the field names.
-                go.transform.Find("Btn_BuyProps_Score").GetComponent<BuyScoreController_Phone>().str_prices = GlobalClass.GameClass.str_ScoreName[i];
+                // str_ScoreAmount is given the pack name (the point amount) and str_Money the cash
+                // price.
+                go.transform.Find("Btn_BuyProps_Score").GetComponent<BuyScoreController_Phone>().str_ScoreAmount = GlobalClass.GameClass.str_ScoreName[i];
                 go.transform.Find("Btn_BuyProps_Score").GetComponent<BuyScoreController_Phone>().str_Money = GlobalClass.GameClass.str_ScorePrices[i];
                 if (GlobalClass.GameClass.str_ScoreId[i] == "1")
                     go.transform.Find("Sprite").GetComponent<UISprite>().spriteName = "store_jinbi01";
@@ -251,7 +251,7 @@ public class PropsPanel : MonoBehaviour
         {
             // VIP rows use the same platform type as the score packs, so both tabs filter on one
             // rule.
-            if (GlobalClass.TaskClass.str_VIPType[i] == str_ScoreType)
+            if (GlobalClass.TaskClass.str_VIPType[i] == str_ShownScoreType)
             {
                 GameObject go = (GameObject)Instantiate(PropsUI.Go_BuyVIPInfo.gameObject, PropsUI.Go_BuyVIPInfo.transform.localPosition, Quaternion.identity);
                 BuyButtonList.Add(go);

@@ -83,7 +83,7 @@ public class HallTests
         new GameObject("ServerClass").AddComponent<ServerClass>();
         ServerClass.str_WebName = TestServer.Host + ":8089";
         new GameObject("GlobalPanel").AddComponent<GlobalPanel>();
-        (GlobalClass.GameClass.str_ScoreIDindex, GlobalClass.GameClass.str_ScoreIDprices, GlobalClass.GameClass.str_RealMoney) = ("1", "600", "6");
+        (GlobalClass.GameClass.str_ScoreIDindex, GlobalClass.GameClass.str_ScoreIDAmount, GlobalClass.GameClass.str_RealMoney) = ("1", "600", "6");
         (GlobalClass.UserInfo.str_UserID, GlobalClass.UserInfo.str_lastUserAccount) = (a.UserId.ToString(), a.Name);
         Engine.BillingPaid = "6";
         GlobalClass.GameClass.isSendBuyScoreInfo = true;
