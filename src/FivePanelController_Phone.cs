@@ -89,8 +89,8 @@ public class FivePanelController_Phone : MonoBehaviour
         SoundVolumeEvent.SetMusicVolume(_go);
         // The button sound components were gathered in FiveScene_InitUI during Awake, so all of
         // them exist here.
-        foreach (var var in SoundVolumeList)                                          //更新UI音量
-            var.volume = SoundVolumeEvent.f_Sound;
+        foreach (var playSound in SoundVolumeList)                                          //更新UI音量
+            playSound.volume = SoundVolumeEvent.f_Sound;
     }
     #region 游戏初始化UI
     /// <summary>
@@ -192,7 +192,7 @@ public class FivePanelController_Phone : MonoBehaviour
         FiveUI.Go_AddCount = FiveUI.Go_FivePanel.transform.Find("Go_AddCount").gameObject;
         FiveUI.M_Win_Count.renderQueue = 3100;
         FiveUI.Pe_Win_Count.emit = false;
-        FiveUI.Go_NetDelay = GameObject.Find("NetDelayPanel/Go_NetDelay").gameObject;             //Nine_延迟测试显示Panel
+        FiveUI.Go_NetDelay = GameObject.Find("NetDelayPanel/Go_NetDelay");             //Nine_延迟测试显示Panel
         FiveUI.Go_Poker_Color = new GameObject[5];
         for (int i = 0; i < 5; i++)
         {
@@ -201,11 +201,11 @@ public class FivePanelController_Phone : MonoBehaviour
         }
         FiveUI.Label_LoudSpeaker = FiveUI.Go_LoudSpeakerPanel.transform.Find("Label_LoudSpeaker").GetComponent<UILabel>();
         FiveUI.Btn_CloseHelp = FiveUI.Go_HelpPanel.transform.Find("Btn_CloseHelp").gameObject;
-        SoundVolumeList.Add(FiveUI.Btn_Pay.gameObject.GetComponent<UIPlaySound>());
-        SoundVolumeList.Add(FiveUI.Btn_QuitFive.gameObject.GetComponent<UIPlaySound>());
-        SoundVolumeList.Add(FiveUI.Btn_Help.gameObject.GetComponent<UIPlaySound>());        
-        SoundVolumeList.Add(FiveUI.Btn_Ranking.gameObject.GetComponent<UIPlaySound>());
-        SoundVolumeList.Add(FiveUI.Btn_CloseHelp.gameObject.GetComponent<UIPlaySound>());
+        SoundVolumeList.Add(FiveUI.Btn_Pay.GetComponent<UIPlaySound>());
+        SoundVolumeList.Add(FiveUI.Btn_QuitFive.GetComponent<UIPlaySound>());
+        SoundVolumeList.Add(FiveUI.Btn_Help.GetComponent<UIPlaySound>());        
+        SoundVolumeList.Add(FiveUI.Btn_Ranking.GetComponent<UIPlaySound>());
+        SoundVolumeList.Add(FiveUI.Btn_CloseHelp.GetComponent<UIPlaySound>());
 
         //TipsPanel
 		TipsUI.Label_Tips = TipsUI.Go_TipsPanel.transform.Find("Label_Tips").GetComponent<UILabel>();
@@ -585,7 +585,7 @@ public class FivePanelController_Phone : MonoBehaviour
             GlobalClass.FiveClass.int_LoudSpeaker_x -= 6;
             yield return new WaitForSeconds(3f);
         }
-        LoudSpeakerList_Five[0].transform.localPosition = new Vector3((float)GlobalClass.FiveClass.int_LoudSpeaker_x, 162f, 0f);
+        LoudSpeakerList_Five[0].transform.localPosition = new Vector3(GlobalClass.FiveClass.int_LoudSpeaker_x, 162f, 0f);
         // The banner is removed once it is fully off-screen, past -180 minus its label width. The
         // next queued banner then starts from reset time.
         if (LoudSpeakerList_Five[0].transform.localPosition.x < -180 - LoudSpeakerList_Five[0].GetComponent<UILabel>().width)
@@ -782,8 +782,8 @@ public class FivePanelController_Phone : MonoBehaviour
             FiveUI.Sprite_Time.spriteName = "Five_time_jssj";                                                           //显示：开奖时间
 			for (int _i = FiveUI.Btn_bet.Length, _j = 0; _j < _i; _j++)                                                 //遍历5个投注按钮，并禁用5个投注按钮
             {
-                FiveUI.Btn_bet[_j].gameObject.GetComponent<UIButton>().isEnabled = false;
-                FiveUI.Btn_bet[_j].gameObject.GetComponent<BoxCollider>().enabled = false;
+                FiveUI.Btn_bet[_j].GetComponent<UIButton>().isEnabled = false;
+                FiveUI.Btn_bet[_j].GetComponent<BoxCollider>().enabled = false;
             }
         }
         else//设置竞猜阶段
@@ -792,8 +792,8 @@ public class FivePanelController_Phone : MonoBehaviour
             FiveUI.Sprite_Time.spriteName = "Five_time_xzsj";
 			for (int _i = FiveUI.Btn_bet.Length, _j = 0; _j < _i; _j++)                                                 //遍历5个投注按钮，并开启五个投注按钮
             {
-                FiveUI.Btn_bet[_j].gameObject.GetComponent<UIButton>().isEnabled = true;
-                FiveUI.Btn_bet[_j].gameObject.GetComponent<BoxCollider>().enabled = true;
+                FiveUI.Btn_bet[_j].GetComponent<UIButton>().isEnabled = true;
+                FiveUI.Btn_bet[_j].GetComponent<BoxCollider>().enabled = true;
             }            
             FiveUI.Go_Sprite_Border.SetActive(false);
             FiveUI.Go_Sprite_PokerBorder.SetActive(false);        
@@ -821,8 +821,8 @@ public class FivePanelController_Phone : MonoBehaviour
             {
                 for (int i = FiveUI.Btn_bet.Length, j = 0; j < i; j++)
                 {
-                    FiveUI.Btn_bet[j].gameObject.GetComponent<UIButton>().isEnabled = false;
-                    FiveUI.Btn_bet[j].gameObject.GetComponent<BoxCollider>().enabled = false;
+                    FiveUI.Btn_bet[j].GetComponent<UIButton>().isEnabled = false;
+                    FiveUI.Btn_bet[j].GetComponent<BoxCollider>().enabled = false;
                 }
             }
         }
@@ -835,10 +835,8 @@ public class FivePanelController_Phone : MonoBehaviour
     {
         FiveUI.Sprite_LotteryResult.gameObject.GetComponent<Animation>().Play("OpenLottery");
         FiveUI.Sprite_LotteryResult.transform.Find("Pocker_Color").gameObject.GetComponent<AudioSource>().Play();
-        // The new clip is replaced at once with the inspector clip, so SetCurve modifies
-        // PockerAnim itself, and its curves carry over to later draws.
-        AnimationClip _anim = new AnimationClip();
-        _anim = PockerAnim;
+        // SetCurve modifies PockerAnim itself, and its curves carry over to later draws.
+        AnimationClip _anim = PockerAnim;
         Vector3 _ve3 = new Vector3(-165, 76, 0);
         // Finds where the newest record sits, mirrored to the negative x side, and uses it as the
         // end point of the flying-card animation built at runtime.
@@ -1479,7 +1477,7 @@ public class FivePanelController_Phone : MonoBehaviour
                 #region 209_领取排行榜奖励
                 case "209":
                     {
-                        GetConvertgMsg(serverMsg[0]);
+                        GetConvertMsg(serverMsg[0]);
 
                         break;
                     }
@@ -1605,15 +1603,14 @@ public class FivePanelController_Phone : MonoBehaviour
         {
             return;
         }
-        string[] _str1 = _str.Split(new char[] { '#' });// 获取服务器端排行榜数据 ，以#分割开
-        int _row = _str1.Length;
-        string[][] _str2 = new string[_row][];
+        string[] _rowStrs = _str.Split(new char[] { '#' });// 获取服务器端排行榜数据 ，以#分割开
+        int _row = _rowStrs.Length;
+        string[][] _rowFields = new string[_row][];
 
         for (int i = 0; i < _row; i++)
         {
-            _str2[i] = _str1[i].Split(new char[] { ',' });
+            _rowFields[i] = _rowStrs[i].Split(new char[] { ',' });
         }
-        _row = _str2.Length;
         // One row or fewer is treated as no data. Split on a non-empty string always yields at
         // least one element.
         if (_row <= 1)
@@ -1622,56 +1619,56 @@ public class FivePanelController_Phone : MonoBehaviour
         }
 
         GameObject _go;
-        Transform _t,_t1;
-        int _iRankifIndexX = 0;
-        int _iRankifIndexY = 0;
+        Transform _t,_child;
+        int _iRankTypeIndex = 0;
+        int _iRank = 0;
         List<GameObject> _goInfoList = new List<GameObject>();
         UIButton _uiBtn = RanklingUI.Btn_Receive.GetComponent<UIButton>();
         _uiBtn.isEnabled = false;
         for (int i = 0; i < _row; i++)
         {
             //获取排行榜类型
-            _iRankifIndexX = int.Parse(_str2[i][0]) - 1;
-            RanklingUI.bMyRankingInfo[_iRankifIndexX] = false;
-            RanklingUI.Label_MyRanklistInfo[_iRankifIndexX].SetActive(false);            
-            _go = (GameObject)Instantiate(RanklingUI.Go_RanklistInfo[_iRankifIndexX]);
+            _iRankTypeIndex = int.Parse(_rowFields[i][0]) - 1;
+            RanklingUI.bMyRankingInfo[_iRankTypeIndex] = false;
+            RanklingUI.Label_MyRanklistInfo[_iRankTypeIndex].SetActive(false);            
+            _go = (GameObject)Instantiate(RanklingUI.Go_RanklistInfo[_iRankTypeIndex]);
             _t = _go.transform;
-            _go.name = _str2[i][1];
-            _t.parent = RanklingUI.Gr_MyRanklistInfo[_iRankifIndexX];
+            _go.name = _rowFields[i][1];
+            _t.parent = RanklingUI.Gr_MyRanklistInfo[_iRankTypeIndex];
             _t.localPosition = Vector3.zero;
             _t.localScale = Vector3.one;
             // The second field is the rank. It is used as the label text, in the "jz_" rank badge
             // sprite name and to pick the odd-row background.
-            _iRankifIndexY = int.Parse(_str2[i][1]);
-            _t1 = _t.Find("Label_Rank");
-            _t1.GetComponent<UILabel>().text = _iRankifIndexY.ToString();
-            _t1 = _t.Find("sp_jp");
-            _t1.GetComponent<UISprite>().spriteName = "jz_" + _iRankifIndexY;            
-            _t1 = _t.Find("Label_NickName");
-            _t1.GetComponent<UILabel>().text = _str2[i][2].ToString();
+            _iRank = int.Parse(_rowFields[i][1]);
+            _child = _t.Find("Label_Rank");
+            _child.GetComponent<UILabel>().text = _iRank.ToString();
+            _child = _t.Find("sp_jp");
+            _child.GetComponent<UISprite>().spriteName = "jz_" + _iRank;            
+            _child = _t.Find("Label_NickName");
+            _child.GetComponent<UILabel>().text = _rowFields[i][2];
             //名次为奇数时更换背景
-            if (int.Parse(_str2[i][1]) % 2 != 0)
+            if (int.Parse(_rowFields[i][1]) % 2 != 0)
             {
-                _t1 = _t.Find("Texture");
-                _t1.GetComponent<UISprite>().spriteName = "UI——bg_2";
+                _child = _t.Find("Texture");
+                _child.GetComponent<UISprite>().spriteName = "UI——bg_2";
             }
             
             //类型押注
-            _t1 = _t.Find("Label_Count");
-            if (_t1 != null)
+            _child = _t.Find("Label_Count");
+            if (_child != null)
             {
-                _t1.GetComponent<UILabel>().text = _str2[i][3].ToString();
+                _child.GetComponent<UILabel>().text = _rowFields[i][3];
             }       
             
             _t.parent.GetComponent<UIGrid>().enabled = true;
 
-            if (_iRankifIndexX == 1 && GlobalClass.UserInfo.str_UserNickname == _str2[i][2].ToString())//第2类型领取
+            if (_iRankTypeIndex == 1 && GlobalClass.UserInfo.str_UserNickname == _rowFields[i][2])//第2类型领取
             {
-                if (_iRankifIndexY < 4)
+                if (_iRank < 4)
                 {
                     // Field 4 is the claim flag: "1" means the reward was already claimed, and
                     // anything else enables the reward button.
-                    if (_str2[i][4] == "1")//0没有领取，1已经领取
+                    if (_rowFields[i][4] == "1")//0没有领取，1已经领取
                     {
                         _uiBtn.transform.Find("Label").GetComponent<UILabel>().text = "已领取";
                     }
@@ -1684,7 +1681,7 @@ public class FivePanelController_Phone : MonoBehaviour
             }
         }        
     }
-    void GetConvertgMsg(ServerMsg p)
+    void GetConvertMsg(ServerMsg p)
     {
         TipsUI.Btn_TipsSure.SetActive(false);
         switch (p.str_Param[2])
@@ -1692,11 +1689,11 @@ public class FivePanelController_Phone : MonoBehaviour
             case "0":
                 // Success with a positive amount adds it to the stored balance and animates the
                 // label toward that balance.
-                int _i = int.Parse(p.str_Param[3]);
-                if (_i > 0)
+                int _award = int.Parse(p.str_Param[3]);
+                if (_award > 0)
                 {
-                    TipsUI.Label_Tips.text = "奖励领取成功，\r\n您已获得" + _i + "点数";
-                    GlobalClass.FiveClass.str_MyCount = (int.Parse(GlobalClass.FiveClass.str_MyCount) + _i).ToString();
+                    TipsUI.Label_Tips.text = "奖励领取成功，\r\n您已获得" + _award + "点数";
+                    GlobalClass.FiveClass.str_MyCount = (int.Parse(GlobalClass.FiveClass.str_MyCount) + _award).ToString();
                     StartCoroutine("AddMyCount");
                     RanklingUI.Btn_Receive.GetComponent<UIButton>().isEnabled = false;
                     RanklingUI.Btn_Receive.transform.Find("Label").GetComponent<UILabel>().text = "已领取";

@@ -221,15 +221,15 @@ public partial class GamePanelController_Phone : MonoBehaviour
 		//改变宝石下落的顺序
 		beginToFallCount = 0;
 		currentFallTime = 0;
-		bool isTrue = false;
+		bool isStarted = false;
 		// Falls are scheduled one piece at a time. Each started piece delays the next by
 		// FallTime1, so the loop runs exactly int_grid*int_grid times, once per initial piece.
 		for(int i = 0;i < GlobalClass.GameClass.int_grid*GlobalClass.GameClass.int_grid;i++)
 		{
-			isTrue = false;
+			isStarted = false;
 			// Retries until it picks a piece that has not started and whose column below has
 			// started. Indexes past the init pieces are never picked.
-			while(isTrue == false)
+			while(isStarted == false)
 			{
 				//随机选择
 				if(beginToFallCount < GlobalClass.GameClass.int_grid*(GlobalClass.GameClass.int_grid-1))
@@ -250,8 +250,8 @@ public partial class GamePanelController_Phone : MonoBehaviour
 				for(int j = 0;j < int.Parse(pieceScript.targetY);j++)
 				{
 					GameObject go = GetPieceByTargetXY(pieceScript.targetX,j.ToString());
-					Piece pieceScript1 = go.GetComponent<Piece>();
-					if(pieceScript1.initFall == false)
+					Piece belowPieceScript = go.GetComponent<Piece>();
+					if(belowPieceScript.initFall == false)
 					{
 						isCanFall = false;
 						break;
@@ -263,14 +263,13 @@ public partial class GamePanelController_Phone : MonoBehaviour
 					pieceScript.initFall = true;
 					beginToFallCount ++;
 					currentFallTime += PieceSpeed.Speed.FallTime1;
-					isTrue = true;
+					isStarted = true;
 				}
 			}
 		}
 		
 		//有一半的几率，全部反向下落
-		float randomValue = UnityEngine.Random.value;
-		if(randomValue < 0.5f)
+		if(UnityEngine.Random.value < 0.5f)
 		{
 			// Half the time the columns go left to right, otherwise right to left, 0.1s apart.
 			// Only the supplement piece at height int_grid in each column is started here.
@@ -579,58 +578,52 @@ public partial class GamePanelController_Phone : MonoBehaviour
 
 		// Turns are split by '$', groups by '#', cells by ';' and fields by ','. The result is
 		// indexed [turn][group][cell].
-		string[] act = str.Split(new char[]{'$'},StringSplitOptions.RemoveEmptyEntries);
-		gameClass.int_turnsThisRound = act.Length;
-		PStruct[][][] sDesData = new PStruct[act.Length][][];
-		for(int i = 0;i < act.Length;i++)
+		string[] turnStrs = str.Split(new char[]{'$'},StringSplitOptions.RemoveEmptyEntries);
+		gameClass.int_turnsThisRound = turnStrs.Length;
+		PStruct[][][] desData = new PStruct[turnStrs.Length][][];
+		for(int i = 0;i < turnStrs.Length;i++)
 		{
-			string[] rou = act[i].Split(new char[]{'#'},StringSplitOptions.RemoveEmptyEntries);
-			PStruct[][] re = new PStruct[rou.Length][];
-			for(int j = 0;j < rou.Length;j++)
+			string[] groupStrs = turnStrs[i].Split(new char[]{'#'},StringSplitOptions.RemoveEmptyEntries);
+			PStruct[][] turnGroups = new PStruct[groupStrs.Length][];
+			for(int j = 0;j < groupStrs.Length;j++)
 			{
-				string[] gor = rou[j].Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
-				PStruct[] gr = new PStruct[gor.Length];
-				for(int k = 0;k < gor.Length;k++)
+				string[] cellStrs = groupStrs[j].Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
+				PStruct[] groupCells = new PStruct[cellStrs.Length];
+				for(int k = 0;k < cellStrs.Length;k++)
 				{
-					string[] pdStr = gor[k].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
+					string[] cellFields = cellStrs[k].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
 					// The second field is passed before the first.
-					PStruct ps = new PStruct(pdStr[1],pdStr[0]);
-					gr[k] = ps;
+					PStruct ps = new PStruct(cellFields[1],cellFields[0]);
+					groupCells[k] = ps;
 				}
-				re[j] = gr;
+				turnGroups[j] = groupCells;
 			}
-			sDesData[i] = re;
+			desData[i] = turnGroups;
 		}
-		return sDesData;
+		return desData;
 	}
 	//处理服务器返回的团结算爆炸数据
 	private int GetGroupType()
 	{
-		int type = 21;
 		// Groups are split by ';' and fields by ','. Field 0 is the type, 1 the amount and 3 the
-		// score. The starting value is always overwritten or the parse throws.
+		// score.
 		string[] groupStr = GlobalClass.GameClass.str_groupBallanceData.Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
 		string[] readStr = groupStr[gameClass.int_groupInRound].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
-		type = int.Parse(readStr[0]);
-		return type;
+		return int.Parse(readStr[0]);
 	}
 	
 	private int GetGroupPieceAmount()
 	{
-		int amount = 11;
 		string[] groupStr = GlobalClass.GameClass.str_groupBallanceData.Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
 		string[] readStr = groupStr[gameClass.int_groupInRound].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
-		amount = int.Parse(readStr[1]);
-		return amount;
+		return int.Parse(readStr[1]);
 	}
 
 	private int GetGroupTotalScore()
 	{
-		int score = 250;
 		string[] groupStr = GlobalClass.GameClass.str_groupBallanceData.Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
 		string[] readStr = groupStr[gameClass.int_groupInRound].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
-		score = int.Parse(readStr[3]);
-		return score;
+		return int.Parse(readStr[3]);
 	}
 
 	//显示宝石界面关卡
@@ -864,8 +857,8 @@ public partial class GamePanelController_Phone : MonoBehaviour
 		foreach(GameObject go in pieceList)
 		{
 			// Velocity is up 0-22, sideways -8 to 8 and back -1 to 0.
-			float u = UnityEngine.Random.value*maxUpSpeed;
-			float n = UnityEngine.Random.value*maxBackSpeed;
+			float upSpeed = UnityEngine.Random.value*maxUpSpeed;
+			float backSpeed = UnityEngine.Random.value*maxBackSpeed;
 			float sideSpeed;
 			if(UnityEngine.Random.value<0.5f)
 			{
@@ -879,7 +872,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
 			if(go.GetComponent<Rigidbody>()==null)
 			{
 				go.AddComponent<Rigidbody>();
-				go.GetComponent<Rigidbody>().velocity = new Vector3(sideSpeed,u,n);
+				go.GetComponent<Rigidbody>().velocity = new Vector3(sideSpeed,upSpeed,backSpeed);
 				go.GetComponent<Rigidbody>().mass = 10000;
 			}
 		}

@@ -59,11 +59,11 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 				break;
 		}
 				
-				AnalyseDataStruct androidData = new AnalyseDataStruct ();
-				androidData.MainID = 102;
-				androidData.AssistantID = 0;
-				androidData.Data = ComClass.StringToByte (str_NewBit_102);
-				OnExtensionResponse (androidData, null);
+				AnalyseDataStruct newbieData = new AnalyseDataStruct ();
+				newbieData.MainID = 102;
+				newbieData.AssistantID = 0;
+				newbieData.Data = ComClass.StringToByte (str_NewBit_102);
+				OnExtensionResponse (newbieData, null);
 		} else {
             
             // Platforms "5" and "12" send one more field, the client online level, besides count

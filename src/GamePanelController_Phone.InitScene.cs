@@ -163,7 +163,7 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 
 
 		/*NewBie UI*/
-		GameUI.Go_NewBie=GameObject.Find ("Go_NewBie").gameObject;
+		GameUI.Go_NewBie=GameObject.Find ("Go_NewBie");
 		GameUI.Bg_NewBie=GameUI.Go_NewBie.transform.Find ("Bg_NewBie").gameObject;
 		GameUI.Go_Add_NewBie=GameUI.Bg_NewBie.transform.Find ("Go_Add_NewBie").gameObject;
 		GameUI.Go_Minus_NewBie=GameUI.Bg_NewBie.transform.Find ("Go_Minus_NewBie").gameObject;

@@ -388,7 +388,6 @@ public partial class GamePanelController_Phone : MonoBehaviour
         yield return new WaitForSeconds(2.0f);
         TipsUI.Go_TipsPanel.SetActive(false);
     }
-    #region MyRegion
     /// <summary>
     /// 结束视频播放，恢复播放前的游戏数据
     /// </summary>
@@ -414,8 +413,6 @@ public partial class GamePanelController_Phone : MonoBehaviour
         gameClass.isPlayVedio = false;
         GlobalClass.GameClass.isShowPlay = false;
     }
-    #endregion
-    #region MyRegion
     /// <summary>
     /// 上传视频按钮
     /// </summary>
@@ -458,13 +455,12 @@ public partial class GamePanelController_Phone : MonoBehaviour
     {
         UpLoadingUI.Go_UpLoadingPanel.SetActive(false);
     }
-    #endregion
 
     /// <summary>
     /// 播放老的视频数据
     /// </summary>
     /// <returns></returns>
-    IEnumerator PlayVedio(string ss)
+    IEnumerator PlayVedio(string vedioData)
     {
         // Before the replay, any pieces, balls and slot left from the current round are cleared,
         // then there is a 1-second wait so they can finish leaving the screen.
@@ -499,7 +495,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
         AnalyseDataStruct data = new AnalyseDataStruct();
         data.MainID = 102;
         data.AssistantID = 0;
-        data.Data = ComClass.StringToByte(ss);
+        data.Data = ComClass.StringToByte(vedioData);
         OnExtensionResponse(data, null);
     }
 
@@ -507,12 +503,12 @@ public partial class GamePanelController_Phone : MonoBehaviour
     /// 监听视频内容
     /// </summary>
     /// <param name="groupType"></param>
-    /// <param name="PieceAccount"></param>
-    void VedioData(string groupType, string PieceAccount)
+    /// <param name="pieceCount"></param>
+    void VedioData(string groupType, string pieceCount)
     {
-        // Throws FormatException if PieceAccount is not an integer; the round is saved only when
+        // Throws FormatException if pieceCount is not an integer; the round is saved only when
         // its piece count is above the threshold for its group type.
-        int _pieces = int.Parse(PieceAccount);
+        int _pieces = int.Parse(pieceCount);
         switch (groupType)
         {
             // Types 1 and 22 share a threshold, as do 2/13/24, 3/14, 4/25 and 12/23; for example
@@ -651,8 +647,8 @@ public partial class GamePanelController_Phone : MonoBehaviour
                     RanklistUI.Label_MyRanklistInfo_JRXYX_Tips.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_JRXYX.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_ZRXYX.gameObject.SetActive(false);
-                    RanklistUI.Btn_Receive.gameObject.SetActive(false);
-                    RanklistUI.Btn_Pay.gameObject.SetActive(true);
+                    RanklistUI.Btn_Receive.SetActive(false);
+                    RanklistUI.Btn_Pay.SetActive(true);
                     RanklistUI.Toggle_JackPot.gameObject.SetActive(false);
                     RanklistUI.Toggle_AwardFixed.gameObject.SetActive(false);
                     // Fixed-award panel 4 belongs only to tab 3 and is hidden when the player
@@ -668,8 +664,8 @@ public partial class GamePanelController_Phone : MonoBehaviour
                     RanklistUI.Label_MyRanklistInfo_JRXYX_Tips.gameObject.SetActive(true);
                     RanklistUI.Label_MyRanklistInfo_JRXYX.gameObject.SetActive(true);
                     RanklistUI.Label_MyRanklistInfo_CFPH.gameObject.SetActive(false);
-                    RanklistUI.Btn_Receive.gameObject.SetActive(false);
-                    RanklistUI.Btn_Pay.gameObject.SetActive(false);
+                    RanklistUI.Btn_Receive.SetActive(false);
+                    RanklistUI.Btn_Pay.SetActive(false);
                     RanklistUI.Toggle_JackPot.gameObject.SetActive(false);
                     RanklistUI.Toggle_AwardFixed.gameObject.SetActive(false);
                     if (RanklistUI.Go_Panel_Ranklist[4].activeSelf)
@@ -683,8 +679,8 @@ public partial class GamePanelController_Phone : MonoBehaviour
                     RanklistUI.Label_MyRanklistInfo_JRXYX_Tips.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_JRXYX.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_CFPH.gameObject.SetActive(false);
-                    RanklistUI.Btn_Receive.gameObject.SetActive(true);
-                    RanklistUI.Btn_Pay.gameObject.SetActive(false);
+                    RanklistUI.Btn_Receive.SetActive(true);
+                    RanklistUI.Btn_Pay.SetActive(false);
                     RanklistUI.Toggle_JackPot.gameObject.SetActive(false);
                     RanklistUI.Toggle_AwardFixed.gameObject.SetActive(false);
                     if (RanklistUI.Go_Panel_Ranklist[4].activeSelf)
@@ -698,8 +694,8 @@ public partial class GamePanelController_Phone : MonoBehaviour
                     RanklistUI.Label_MyRanklistInfo_JRXYX_Tips.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_JRXYX.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_CFPH.gameObject.SetActive(false);
-                    RanklistUI.Btn_Receive.gameObject.SetActive(false);
-                    RanklistUI.Btn_Pay.gameObject.SetActive(false);
+                    RanklistUI.Btn_Receive.SetActive(false);
+                    RanklistUI.Btn_Pay.SetActive(false);
                     RanklistUI.Toggle_JackPot.gameObject.SetActive(true);
                     RanklistUI.Toggle_AwardFixed.gameObject.SetActive(true);
                     // Opening tab 3 always selects the fixed-award sub-list first, which also
@@ -712,8 +708,8 @@ public partial class GamePanelController_Phone : MonoBehaviour
                     RanklistUI.Label_MyRanklistInfo_ZRXYX.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_JRXYX_Tips.gameObject.SetActive(false);
                     RanklistUI.Label_MyRanklistInfo_JRXYX.gameObject.SetActive(false);
-                    RanklistUI.Btn_Receive.gameObject.SetActive(false);
-                    RanklistUI.Btn_Pay.gameObject.SetActive(false);
+                    RanklistUI.Btn_Receive.SetActive(false);
+                    RanklistUI.Btn_Pay.SetActive(false);
                     RanklistUI.Toggle_JackPot.gameObject.SetActive(false);
                     RanklistUI.Toggle_AwardFixed.gameObject.SetActive(false);
                 }

@@ -18,12 +18,12 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 		GlobalClass.Ranklist.str_UserCount = new string[GlobalClass.Ranklist.str_RanklistInfo_Group.Length];
 		GlobalClass.Ranklist.str_UserCP = new string[GlobalClass.Ranklist.str_RanklistInfo_Group.Length];
 		
-		int a = GlobalClass.Ranklist.str_RanklistInfo_Group.Length;
+		int rowCount = GlobalClass.Ranklist.str_RanklistInfo_Group.Length;
 		// str_Ranklist_Type comes from reply 170 and is 1-based, so subtracting 1 gives the index
 		// into Go_RanklistInfo, Go_Panel_Ranklist and the five row lists. For example, type "3"
 		// gives index 2, yesterday's board.
 		int index = int.Parse (GlobalClass.Ranklist.str_Ranklist_Type) - 1;
-		for (int i = 0; i < a; i++) 
+		for (int i = 0; i < rowCount; i++) 
 		{
 			// Each entry is read as five comma fields: rank, user ID, nickname, count, extra. An
 			// entry with fewer than five non-empty fields throws IndexOutOfRange. Because empty
@@ -236,8 +236,7 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 	/// </summary>
 	public void OnExtensionResponse(AnalyseDataStruct dataObj,string type)
 	{
-		byte[] retc = dataObj.Data;	
-		string recv = ComClass.ByteToString (retc);
+		string recv = ComClass.ByteToString (dataObj.Data);
 		if (recv.Contains ("%")) {
 			
 			string[] strArray = recv.Split(new char[]{'%'}, StringSplitOptions.RemoveEmptyEntries);
@@ -289,8 +288,8 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 				if(strArray[16] != "0")
 				{
 					gameClass.isSlot = true;
-					string[] testStr= strArray[16].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
-					GlobalClass.UserInfo.str_Game_slotScore = testStr[1];
+					string[] slotFields= strArray[16].Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
+					GlobalClass.UserInfo.str_Game_slotScore = slotFields[1];
 				}
 				//更新龙珠数据
 				string[] dragonOption = strArray[17].Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries);
@@ -561,10 +560,10 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 					{
 						// The first comma field of each entry is the user ID that was voted on.
 						GlobalClass.Ranklist.str_LikeOrUnLike_Group = strArray[2].Split (new char[]{ ';' }, StringSplitOptions.RemoveEmptyEntries);
-						int likeOrUnLikeGroup = GlobalClass.Ranklist.str_LikeOrUnLike_Group.Length;
-						GlobalClass.Ranklist.str_MyLikeOrUnLikeID = new string[likeOrUnLikeGroup];
+						int likeOrUnLikeCount = GlobalClass.Ranklist.str_LikeOrUnLike_Group.Length;
+						GlobalClass.Ranklist.str_MyLikeOrUnLikeID = new string[likeOrUnLikeCount];
 						
-						for(int i = 0;i<likeOrUnLikeGroup;i++)
+						for(int i = 0;i<likeOrUnLikeCount;i++)
 						{
 							string[] str = GlobalClass.Ranklist.str_LikeOrUnLike_Group[i].Split (new char[]{ ',' }, StringSplitOptions.RemoveEmptyEntries);
 							GlobalClass.Ranklist.str_MyLikeOrUnLikeID[i]= str[0];

@@ -305,21 +305,21 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 
                     int i_arrayLength = str_groupBallanceDataArray.Length;
 
-                    string[][] str_groupBallanceDataArray2 = new string[i_arrayLength][];
+                    string[][] str_groupFields = new string[i_arrayLength][];
 
-                    string[] str_groupBallanceDataArray00 = new string[i_arrayLength];
+                    string[] str_groupTypes = new string[i_arrayLength];
 
-                    string[] str_groupBallanceDataArray01 = new string[i_arrayLength];
+                    string[] str_groupPieceCounts = new string[i_arrayLength];
 
                     for (int i = 0; i < i_arrayLength; i++)
                     {
-                        str_groupBallanceDataArray2[i] = str_groupBallanceDataArray[i].Split(new char[1] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+                        str_groupFields[i] = str_groupBallanceDataArray[i].Split(new char[1] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
 
-                        str_groupBallanceDataArray00[i] = str_groupBallanceDataArray2[i][0];
+                        str_groupTypes[i] = str_groupFields[i][0];
 
-                        str_groupBallanceDataArray01[i] = str_groupBallanceDataArray2[i][1];
+                        str_groupPieceCounts[i] = str_groupFields[i][1];
 
-                        VedioData(str_groupBallanceDataArray00[i], str_groupBallanceDataArray01[i]);
+                        VedioData(str_groupTypes[i], str_groupPieceCounts[i]);
                     }
                 }
 
@@ -514,18 +514,18 @@ public partial class GamePanelController_Phone : MonoBehaviour {
                 // placed the check switches off.
                 if (groupBallanceList.Count >= 1 && groupBallanceList.Count <= 6 && gameClass.isjudgeStop == true)
                 {
-                    float i_tempYPosition = 400f;
+                    float f_stopY = 400f;
 
                     for (int i = 0; i < groupBallanceList.Count; i++)
                     {
-                        if (groupBallanceList[i].transform.localPosition.y >= i_tempYPosition)
+                        if (groupBallanceList[i].transform.localPosition.y >= f_stopY)
                         {
                             groupBallanceList[i].rigidbody.velocity = new Vector3(0, 0, 0);
                             if (i == groupBallanceList.Count - 1)
                             {
                                 gameClass.isjudgeStop = false;
                             }
-                            i_tempYPosition -= 80;
+                            f_stopY -= 80;
                         }
                     }
                 }
@@ -564,8 +564,6 @@ public partial class GamePanelController_Phone : MonoBehaviour {
         // f_upFallDelayTime so later steps can wait for the last drop.
         gameClass.f_upFallDelayTime = 0f;
 
-        int i_times = 0;
-
         int i_randomIndex;
         List<GameObject> supplimentPieceList = new List<GameObject>();
         // Rows go to int_grid inclusive, one row beyond the board, to catch pieces still waiting
@@ -597,10 +595,8 @@ public partial class GamePanelController_Phone : MonoBehaviour {
             {
                 i_randomIndex = Random.Range(0, supplimentPieceList.Count);
 
-                GameObject explosionPiece = supplimentPieceList[i_randomIndex];
-                Piece p = explosionPiece.GetComponent<Piece>();
-
-                i_times++;
+                GameObject candidatePiece = supplimentPieceList[i_randomIndex];
+                Piece p = candidatePiece.GetComponent<Piece>();
 
                 bool isok = true;
                 foreach (GameObject g in supplimentPieceList)
@@ -615,7 +611,7 @@ public partial class GamePanelController_Phone : MonoBehaviour {
 
                 if (!p.supplimentFall && isok)
                 {
-                    explosionPiece.SendMessage("BeginToFall", gameClass.f_upFallDelayTime);
+                    candidatePiece.SendMessage("BeginToFall", gameClass.f_upFallDelayTime);
                     p.supplimentFall = true;
                     // Each drop starts FallTime0 after the previous; e.g. 5 pieces with FallTime0
                     // 0.1 give delays 0, 0.1 … 0.4 and f_upFallDelayTime 0.5.
@@ -652,11 +648,9 @@ public partial class GamePanelController_Phone : MonoBehaviour {
         // starting a new group. Both paths wait 0.6 s after the last refill drop starts.
         if (GlobalClass.GameClass.str_turnDesData != "null$")
         {
-            int f_InvokeTime = 0;
-
             Debug.Log("有宝石消除");
-            Invoke("FallSoundStop", gameClass.f_upFallDelayTime + f_InvokeTime);
-            Invoke("NewGroup", gameClass.f_upFallDelayTime + 0.6f + f_InvokeTime);
+            Invoke("FallSoundStop", gameClass.f_upFallDelayTime);
+            Invoke("NewGroup", gameClass.f_upFallDelayTime + 0.6f);
         }
         else
         {

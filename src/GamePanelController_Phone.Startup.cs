@@ -60,7 +60,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
 		//设置
 		UIEventListener.Get(SettingUI.Toggle_Music.gameObject).onClick = OnToggle_MusicClick;
 		UIEventListener.Get(SettingUI.Toggle_Sound.gameObject).onClick = OnToggle_SoundClick;
-		UIEventListener.Get(SettingUI.Btn_CloseSetting.gameObject).onClick = OnBtn_CloseSettingClick;
+		UIEventListener.Get(SettingUI.Btn_CloseSetting).onClick = OnBtn_CloseSettingClick;
 		
 		//提示板子
 		UIEventListener.Get(TipsUI.Btn_TipsSure).onClick = OnBtn_TipsSureClick;
@@ -117,7 +117,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
 		GameUI.Go_NewBie.SetActive(false);
 		// This starts before UpdateLastScore, and its threshold check runs synchronously on the
 		// first step.
-		StartCoroutine(DestroyInstruction());
+		StartCoroutine(InitSuperBet());
 		ShowLevel();
 		ShowBrick();
 		UpdateLastScore();
@@ -149,7 +149,6 @@ public partial class GamePanelController_Phone : MonoBehaviour
 		gameClass.int_currentTurn = 0;
 		gameClass.int_currentGroup = 0;
 		// The list is replaced with a new, empty one for the new game.
-		groupBallanceList = null;
 		groupBallanceList = new List<GameObject>();
 		ClearList();
 		// The VIP login message goes out once, and the flag is then cleared so later games skip
@@ -173,7 +172,7 @@ public partial class GamePanelController_Phone : MonoBehaviour
 		}
 	}
 
-	IEnumerator DestroyInstruction()
+	IEnumerator InitSuperBet()
 	{
 		GameUI.Sprite_50W.GetComponent<UILabel>().text="玩家现有点数大于等于" + GlobalClass.HallClass.str_SuperBetCount + "才能使用。";
 		// int.Parse throws if either string is not a whole number. The four count toggles appear

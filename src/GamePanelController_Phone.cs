@@ -18,28 +18,11 @@ public partial class GamePanelController_Phone : MonoBehaviour
     public UIElement_Phone.RanklistElement RanklistUI;
     public UIElement_Phone.UpLoadingElement UpLoadingUI;
     #endregion
-    #region Expansion
 
-    #region class1
-    // class1变量
     private List<GameObject> groupBallanceList;
-    #endregion
 
-    #region class2
-    #endregion
-    #endregion
-
-    #region Operation
-
-    #region 操作一
     private int int_Page;
     private int int_Ranking;
-    #endregion
-
-    #region 操作二
-    #endregion
-
-    #endregion
 
     #region Unity函数
     // Unity函数

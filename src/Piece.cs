@@ -104,7 +104,6 @@ public class Piece : MonoBehaviour {
 		this.gameObject.name = "x" + this.targetX + "y" + this.targetY;
 	}
 
- // float delay
 	void BeginToFall(float delay) {
 		// Invoke finds the method by name, so renaming FallRightNow breaks this without a compile
 		// error.

@@ -59,7 +59,6 @@ public class PieceSpeed
 	/// </summary>
 	public struct Speed
 	{
-		// Fields
 		public static float fallSpeed;
 		public static float StartNewGroup0;
 		public static float StartNewGroup1;

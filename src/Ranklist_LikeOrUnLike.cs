@@ -7,8 +7,8 @@ public class Ranklist_LikeOrUnLike : MonoBehaviour
     GameObject Go_Btn_Like;
     GameObject Go_Btn_UnLike;
 
-    UILabel Go_ChangeCP; // +-10
-    UILabel Go_UserCP;   //用户当前的财富值
+    UILabel Label_ChangeCP; // +-10
+    UILabel Label_UserCP;   //用户当前的财富值
     
     public string str_UserID;
     public string str_UserCP;
@@ -17,8 +17,8 @@ public class Ranklist_LikeOrUnLike : MonoBehaviour
     {
         Go_Btn_Like = transform.Find("Btn_Like").gameObject;
         Go_Btn_UnLike = transform.Find("Btn_UnLike").gameObject;
-        Go_ChangeCP = transform.Find("Label_ChangeCP").GetComponent<UILabel>();
-        Go_UserCP = transform.Find("Label_UserCP").GetComponent<UILabel>();
+        Label_ChangeCP = transform.Find("Label_ChangeCP").GetComponent<UILabel>();
+        Label_UserCP = transform.Find("Label_UserCP").GetComponent<UILabel>();
 
         UIEventListener.Get(Go_Btn_Like).onClick = OnBtn_LikeClick;
         UIEventListener.Get(Go_Btn_UnLike).onClick = OnBtn_UnLikeClick;
@@ -27,9 +27,9 @@ public class Ranklist_LikeOrUnLike : MonoBehaviour
     void OnBtn_LikeClick(GameObject _go)
     {
         GlobalClass.Ranklist.int_MyLikeOrUnLikeTime++;
-        Go_ChangeCP.text = "+10";
-        Go_ChangeCP.gameObject.SetActive(true);
-        Go_UserCP.text = (int.Parse(Go_UserCP.text) + 10).ToString();
+        Label_ChangeCP.text = "+10";
+        Label_ChangeCP.gameObject.SetActive(true);
+        Label_UserCP.text = (int.Parse(Label_UserCP.text) + 10).ToString();
 
         Debug.Log("赞————玩家ID" + str_UserID);
         JsonEvent.getInstance().SendJsonMsg("UserID", "Type", str_UserID, "1", "171");
@@ -49,9 +49,9 @@ public class Ranklist_LikeOrUnLike : MonoBehaviour
     void OnBtn_UnLikeClick(GameObject _go)
     {
         GlobalClass.Ranklist.int_MyLikeOrUnLikeTime++;
-        Go_ChangeCP.text = "-10";
-        Go_ChangeCP.gameObject.SetActive(true);
-        Go_UserCP.text = (int.Parse(Go_UserCP.text) - 10).ToString();
+        Label_ChangeCP.text = "-10";
+        Label_ChangeCP.gameObject.SetActive(true);
+        Label_UserCP.text = (int.Parse(Label_UserCP.text) - 10).ToString();
 
         Debug.Log("踩————玩家ID" + str_UserID);
         JsonEvent.getInstance().SendJsonMsg("UserID", "Type", str_UserID, "0", "171");
@@ -71,6 +71,6 @@ public class Ranklist_LikeOrUnLike : MonoBehaviour
     IEnumerator ChangeCP()
     {
         yield return new WaitForSeconds(1.0f);
-        Go_ChangeCP.gameObject.SetActive(false);
+        Label_ChangeCP.gameObject.SetActive(false);
     }
 }

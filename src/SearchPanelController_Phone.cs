@@ -110,12 +110,12 @@ public class SearchPanelController_Phone : MonoBehaviour {
 
 		//随机化选项
 		System .Random random=new System .Random();
-		byte[]temp=new byte[5];
-		random.NextBytes(temp);
+		byte[]sortKeys=new byte[5];
+		random.NextBytes(sortKeys);
 		// Sorting the random byte keys reorders str_dragonOption in place, which shuffles the five
 		// prize labels each time the scene starts. The items array must hold at least five entries
 		// to match the five keys. Equal bytes leave the order of those entries unspecified.
-		System .Array .Sort (temp,GlobalClass.SearchClass.str_dragonOption);
+		System .Array .Sort (sortKeys,GlobalClass.SearchClass.str_dragonOption);
 		//为页面赋值
 		SearchUI.Label_winSlot0 .text=GlobalClass.SearchClass.str_dragonOption[0];
 		SearchUI.Label_winSlot1 .text=GlobalClass.SearchClass.str_dragonOption[1];
@@ -166,15 +166,15 @@ public class SearchPanelController_Phone : MonoBehaviour {
 		SearchUI.Label_TodayScore =SearchUI.Go_SearchPanel.transform .Find("Label_TodayScore").GetComponent <UILabel >();
 		SearchUI.Label_TotalScore =SearchUI.Go_SearchPanel.transform .Find("Label_TotalScore").GetComponent <UILabel >();
 
-		GameObject temp1=GameObject.Find ("BtnBeginPanel");
-		SearchUI.Btn_BeginSearch =temp1 .transform .Find ("Btn_BeginSearch").gameObject;
+		GameObject go_BtnBeginPanel=GameObject.Find ("BtnBeginPanel");
+		SearchUI.Btn_BeginSearch =go_BtnBeginPanel .transform .Find ("Btn_BeginSearch").gameObject;
 
-		SearchUI.Go_Sprite_win =temp1 .transform .Find ("Sprite_win").gameObject ;
-		SearchUI.Label_winSlot0 =temp1 .transform.Find("Label_winSlot0").GetComponent <UILabel>();
-		SearchUI.Label_winSlot1 =temp1 .transform.Find("Label_winSlot1").GetComponent <UILabel>();
-		SearchUI.Label_winSlot2 =temp1 .transform.Find("Label_winSlot2").GetComponent <UILabel>();
-		SearchUI.Label_winSlot3 =temp1 .transform.Find("Label_winSlot3").GetComponent <UILabel>();
-		SearchUI.Label_winSlot4 =temp1 .transform.Find("Label_winSlot4").GetComponent <UILabel>();
+		SearchUI.Go_Sprite_win =go_BtnBeginPanel .transform .Find ("Sprite_win").gameObject ;
+		SearchUI.Label_winSlot0 =go_BtnBeginPanel .transform.Find("Label_winSlot0").GetComponent <UILabel>();
+		SearchUI.Label_winSlot1 =go_BtnBeginPanel .transform.Find("Label_winSlot1").GetComponent <UILabel>();
+		SearchUI.Label_winSlot2 =go_BtnBeginPanel .transform.Find("Label_winSlot2").GetComponent <UILabel>();
+		SearchUI.Label_winSlot3 =go_BtnBeginPanel .transform.Find("Label_winSlot3").GetComponent <UILabel>();
+		SearchUI.Label_winSlot4 =go_BtnBeginPanel .transform.Find("Label_winSlot4").GetComponent <UILabel>();
 
 
 		//clearingpanel
@@ -300,9 +300,8 @@ public class SearchPanelController_Phone : MonoBehaviour {
 			// also resets the shared UnityEngine.Random state for every other user of it.
 			Random .seed=searchClass.int_counter ;
 			searchClass.int_counter++;
-			float temp=Random.value ;
 			// A value of exactly 0.5 counts as the left choice.
-			if(temp<=0.5f)
+			if(Random.value<=0.5f)
 			{
 				searchClass.str_path[2]=searchClass.str_available [searchClass.int_targetPos ][2][0];
 			}
@@ -324,8 +323,7 @@ public class SearchPanelController_Phone : MonoBehaviour {
 		{
 			Random.seed=searchClass.int_counter;
 			searchClass.int_counter++;
-			float temp=Random.value;
-			if(temp<=0.5f)
+			if(Random.value<=0.5f)
 			{
 				searchClass.str_path[1]="20";
 			}
@@ -338,8 +336,7 @@ public class SearchPanelController_Phone : MonoBehaviour {
 		{
 			Random.seed=searchClass.int_counter;
 			searchClass.int_counter++;
-			float temp=Random.value ;
-			if(temp<=0.5f)
+			if(Random.value<=0.5f)
 			{
 				searchClass.str_path[1]="21";
 			}
@@ -362,8 +359,7 @@ public class SearchPanelController_Phone : MonoBehaviour {
 		{
 			Random.seed=searchClass.int_counter;
 			searchClass.int_counter++;
-			float temp=Random.value ;
-			if(temp<=0.5f)
+			if(Random.value<=0.5f)
 			{
 				searchClass.str_path[0]="10";
 			}
