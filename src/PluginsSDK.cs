@@ -252,7 +252,7 @@ public class PluginsSDK
         }
 
         // Sent as "cash#coin#source", e.g. Pay(6, 60) on type "1" sends "6#60#2".
-        string strInfo = _cash+ "#" + _coin + "#" + _paySource.GetHashCode();
+        string strInfo = _cash+ "#" + _coin + "#" + (int)_paySource;
         ExecutePluginsEvent(PluginsEvent.UM_PAY,strInfo);
     }
     public static void Buy(string _item, int _amount, double _price)
